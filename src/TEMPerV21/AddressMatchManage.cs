@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace TEMPerV21
+{
+    public delegate void changeUIValue(Label lblTxt, int ii, int jj);
+}

@@ -1,0 +1,4 @@
+namespace TEMPerV21
+{
+    public delegate void xianshijindu();
+}

@@ -1,0 +1,561 @@
+using System;
+using System.Xml;
+using TcpTest.Model;
+using TcpTest.ADL;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Threading;
+
+namespace _1W340.ADL
+{
+    public class XMLOperating
+    {
+        public static MainForm mainform = null;
+        public static DateTime datatime;
+        public static XmlDocument xmldocument;
+        public static XmlNodeList nodes;
+        public static bool isred = false;
+        public static Color tbxfont;
+
+        public delegate void MainFormShow(DeviceModel device);
+        public delegate void StartTimer();
+        public delegate void dlgLoadForm(DeviceModel device);
+        #region 读取配置文件并加载相应的设备
+        public static void SearchXML()
+        {
+            datatime = DateTime.Now;
+            xmldocument = new XmlDocument();
+
+            xmldocument.Load(MainForm.xmlurl);
+            nodes = xmldocument.GetElementsByTagName("address");
+
+            if (nodes == null)
+            {
+                return;
+            }
+            foreach (XmlNode xnode in nodes)
+            {
+                string ip = xnode.Attributes["IP"].Value;
+                if (IPClass.VaildIpv4(ip, ip))
+                {
+                    if (!IsExitsIP(ip))
+                    {
+                        MainFormShow show = new MainFormShow(ShowRictText);
+                        DeviceModel device = new DeviceModel(ip, 5200);
+                        mainform.Invoke(show, device);
+                        if (AddDevice.CkeckSocket(ip))
+                        {
+                            Thread.Sleep(1000);
+                            DeviceModel mydevice = new DeviceModel(ip, 5200);
+
+                            LoadDevice(mydevice);
+                            LoadXMLDeviceInfo(mydevice, xnode);
+
+                            dlgLoadForm ld = new dlgLoadForm(LoadForm);
+                            mainform.Invoke(ld, mydevice);
+
+                            ArryModel.devicelist.Add(mydevice);
+                        }
+                    }
+                }
+            }
+            MainFormShow show1 = new MainFormShow(ShowRictText);
+            mainform.Invoke(show1, new DeviceModel(null, 5200));
+            StartTimer timers = new StartTimer(mainform.StartTick);
+            mainform.Invoke(timers);
+        }
+        #region 判断ip是否存在
+        public static bool IsExitsIP(string ip)
+        {
+            foreach (DeviceModel dvice in ArryModel.devicelist)
+            {
+                if (dvice.Ip == ip)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        #endregion
+        #region 历史数据显示
+        public static void ShowRictText(DeviceModel device)
+        {
+            if (device.Ip != null)
+            {
+                if (!(Properties.Settings.Default.Language)) mainform.tbxmessage.Text = "正在连接设备IP:" + device.Ip + "...";
+                else mainform.tbxmessage.Text = "Connecting the device IP:" + device.Ip + "...";
+                if (isred)
+                {
+                    mainform.tbxmessage.ForeColor = Color.Red;
+                    isred = false;
+                }
+                else
+                {
+                    mainform.tbxmessage.ForeColor = Color.Blue;
+                    isred = true;
+                }
+
+            }
+            else
+            {
+                if (!(Properties.Settings.Default.Language)) mainform.tbxmessage.Text = ("加载完成,"+ArryModel.devicelist.Count + "个设备。\n");
+                else mainform.tbxmessage.Text = ("Finished loading,to find"+ArryModel.devicelist.Count + " devices.\n");
+
+                mainform.tbxmessage.ForeColor = tbxfont;
+                string datestr = DateDiff(datatime, DateTime.Now);
+                mainform.tbxmessage.AppendText(datestr);
+            }
+        }
+        #region 用时计算
+        public static string DateDiff(DateTime begintime, DateTime endtime)
+        {
+
+            TimeSpan be = new TimeSpan(begintime.Ticks);
+            TimeSpan end = new TimeSpan(endtime.Ticks);
+            TimeSpan t3 = end.Subtract(be).Duration();
+            string str;
+
+            if (!(Properties.Settings.Default.Language))
+                str = "用时：" + t3.Days.ToString() + "天" + t3.Hours.ToString() + "小时" + t3.Minutes.ToString() + "分"
+      + t3.Seconds.ToString() + "秒";
+            else
+                str = "Spent:" + t3.Days.ToString() + "Day" + t3.Hours.ToString() + "Hour" + t3.Minutes.ToString() + "Minute"
++ t3.Seconds.ToString() + "Seconds";
+            return str;
+        }
+        #endregion
+        #endregion
+        #region 加载窗体
+        public static void LoadForm(DeviceModel device)
+        {
+            if (Properties.Settings.Default.IsOneForm) mainform.LoadRealTempForm(device);
+            else mainform.NewLoadShi(device);
+            mainform.LoadLog(device);
+            mainform.Loadcur(device);
+
+            TreeNode node = null;
+            if (device.DeviceName == null) node = mainform.treeView1.Nodes[0].Nodes.Add(device.Ip, device.Ip);
+            else node = mainform.treeView1.Nodes[0].Nodes.Add(device.Ip, device.DeviceName);
+            node.ContextMenuStrip = mainform.cmsTreeView;
+            foreach (TantouModel tantou in device.Tantoulist)
+            {
+                if (tantou.ProbeUserName == null) node.Nodes.Add(tantou.TantouId, tantou.Tantouname).ContextMenuStrip = mainform.cmsProbeedit;
+                else node.Nodes.Add(tantou.TantouId, tantou.ProbeUserName).ContextMenuStrip = mainform.cmsProbeedit;
+            }
+            mainform.treeView1.ExpandAll();
+        }
+        #endregion
+        #region 读取XML
+        public static void LoadXMLDeviceInfo(DeviceModel device, XmlNode xmlnode)
+        {
+
+            string MAC = "";
+            try
+            {
+                if (xmlnode.Attributes["DeviceName"].Value != "")
+                {
+                    device.DeviceName = xmlnode.Attributes["DeviceName"].Value;
+                }
+                MAC = xmlnode.Attributes["value"].Value;
+
+            }
+            catch (Exception) { }
+            if (MAC == device.MAC)
+            {
+                foreach (XmlNode node in xmlnode.ChildNodes)
+                {
+                    foreach (TantouModel tantou in device.Tantoulist)
+                    {
+                        if (tantou == null) { continue; }
+                        string tantouid = tantou.TantouId;
+                        if (tantou.TantouType == "FM75")
+                            tantouid = "F" + tantou.TantouId;
+                        if (tantou.TantouType == "SH10")
+                            tantouid = "S" + tantou.TantouId;
+                        if (tantou.TantouType == "Max6675")
+                            tantouid = "M" + tantou.TantouId;
+                        if (tantouid == node.Attributes["value"].Value)
+                        {
+                            try
+                            {
+                                string[] valueandtime = node.InnerText.Split(',');
+                                if (valueandtime[0] != " ")
+                                {
+                                    double alarm = Convert.ToDouble(valueandtime[0]);
+                                    tantou.AlarmValue = alarm;
+                                }
+                                if (valueandtime[1] != " ")
+                                {
+                                    double delay = Convert.ToDouble(valueandtime[1]);
+                                    tantou.DelayValue = delay;
+                                }
+                                if (node.Attributes["HumiLowerlimit"].Value != "")
+                                {
+                                    tantou.HumiLowerlimit = Convert.ToDouble(node.Attributes["HumiLowerlimit"].Value);
+                                }
+                                if (node.Attributes["HumiUpperlimit"].Value != "")
+                                {
+                                    tantou.HumiUpperlimit = Convert.ToDouble(node.Attributes["HumiUpperlimit"].Value);
+                                }
+                                if (node.Attributes["ProbeName"].Value != "")
+                                {
+                                    tantou.ProbeUserName = node.Attributes["ProbeName"].Value;
+                                }
+                            }
+                            catch (Exception) { }
+                        }
+                    }
+
+                }
+            }
+            else
+            {
+                foreach (XmlNode node1 in nodes)
+                {
+                    if (node1.Attributes["value"].Value == device.MAC)
+                    {
+                        foreach (XmlNode node in node1.ChildNodes)
+                        {
+                            foreach (TantouModel tantou in device.Tantoulist)
+                            {
+                                if (tantou == null) { continue; }
+                                string tantouid = tantou.TantouId;
+                                if (tantou.TantouType == "FM75")
+                                    tantouid = "F" + tantou.TantouId;
+                                if (tantou.TantouType == "SH10")
+                                    tantouid = "S" + tantou.TantouId;
+                                if (tantou.TantouType == "Max6675")
+                                    tantouid = "M" + tantou.TantouId;
+                                if (tantouid == node.Attributes["value"].Value)
+                                {
+                                    try
+                                    {
+                                        string[] valueandtime = node.InnerText.Split(',');
+                                        if (valueandtime[0] != " ")
+                                        {
+                                            double alarm = Convert.ToDouble(valueandtime[0]);
+                                            tantou.AlarmValue = alarm;
+                                        }
+                                        if (valueandtime[1] != " ")
+                                        {
+                                            double delay = Convert.ToDouble(valueandtime[1]);
+                                            tantou.DelayValue = delay;
+                                        }
+                                        if (node.Attributes["HumiLowerlimit"].Value != "")
+                                        {
+                                            tantou.HumiLowerlimit = Convert.ToDouble(node.Attributes["HumiLowerlimit"].Value);
+                                        }
+                                        if (node.Attributes["HumiUpperlimit"].Value != "")
+                                        {
+                                            tantou.HumiUpperlimit = Convert.ToDouble(node.Attributes["HumiUpperlimit"].Value);
+                                        }
+                                        if (node.Attributes["ProbeName"].Value != "")
+                                        {
+                                            tantou.ProbeUserName = node.Attributes["ProbeName"].Value;
+                                        }
+                                    }
+                                    catch (Exception) { }
+                                }
+                            }
+
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+        #endregion
+        #region 加载设备
+        public static void LoadDevice(DeviceModel device)
+        {
+
+
+            IpDAL.getAllVersion(device);
+            IpDAL.GetTantou(device);
+            IpDAL.Getxiaozhun(device);
+            IpDAL.GetDeviceState(device);
+            if (device.Type == "D")
+            {
+                IpDAL.GetLCDConfigs(device);
+                IpDAL.GetRelayInfo(device);
+            }
+            if (device.Type == "B")
+            {
+                IpDAL.GetRelayInfo(device);
+            }
+
+        }
+        #endregion
+        public static void CreateXML(string StrPath)
+        {
+            XmlDocument xmldocument = new XmlDocument();
+            XmlProcessingInstruction processingInstruction;
+            XmlElement xmlelement1 = null;
+            processingInstruction = xmldocument.CreateProcessingInstruction("xml", "version=\"1.0\" encoding=\"gb2312\"");
+            xmldocument.AppendChild(processingInstruction);
+
+            xmlelement1 = xmldocument.CreateElement("AddressInfo");
+            xmlelement1.SetAttribute("Name", "PC");
+            xmldocument.AppendChild(xmlelement1);
+            xmldocument.Save(StrPath);
+        }
+        #region 创建新节点
+        public static bool CreateNode(string xmlUrl)
+        {
+            try
+            {
+                XmlDocument xmldocument = new XmlDocument();
+                XmlProcessingInstruction processingInstruction;
+                XmlElement xmlelement1;
+                XmlElement xmlelement2 = null;
+                XmlElement xmlelement3 = null;
+                xmldocument.Load(xmlUrl);
+                xmldocument.RemoveAll();
+                processingInstruction = xmldocument.CreateProcessingInstruction("xml", "version=\"1.0\" encoding=\"gb2312\"");
+                xmldocument.AppendChild(processingInstruction);
+
+                xmlelement1 = xmldocument.CreateElement("AddressInfo");
+                xmlelement1.SetAttribute("Name", "PC");
+                xmldocument.AppendChild(xmlelement1);
+
+                foreach (DeviceModel device in ArryModel.devicelist)
+                {
+                    xmlelement2 = xmldocument.CreateElement("address");
+                    xmlelement2.SetAttribute("value", device.Ip);
+                    foreach (TantouModel tantou in device.Tantoulist)
+                    {
+                        if (tantou != null)
+                        {
+
+                            xmlelement3 = xmldocument.CreateElement("Probe");
+                            xmlelement3.SetAttribute("value", tantou.TantouId);
+                            xmlelement3.InnerText = tantou.AlarmValue.ToString();
+                            xmlelement2.AppendChild(xmlelement3);
+                        }
+
+                    }
+                    xmlelement1.AppendChild(xmlelement2);
+                }
+                xmldocument.Save(xmlUrl);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        #endregion
+        #region 修改节点
+        public static bool changnode(string xmlUrl)
+        {
+            XmlDocument xmldocument = new XmlDocument();
+            xmldocument.Load(xmlUrl);
+            XmlElement xmlelement2 = null;
+            XmlElement xmlelement3 = null;
+            XmlElement xmlelement1;
+            XmlNodeList nodes = xmldocument.GetElementsByTagName("address");
+            xmlelement1 = xmldocument.DocumentElement;
+
+            foreach (DeviceModel device in ArryModel.devicelist)
+            {
+
+                XmlNode xmlnode = null;
+
+                foreach (XmlNode xnode in nodes)
+                {
+                    if (device.MAC == null)
+                    {
+                        if (device.Ip == xnode.Attributes["value"].Value)
+                        { xmlnode = xnode; break; }
+                    }
+                    else
+                    {
+                        if (device.MAC == xnode.Attributes["value"].Value)
+                        { xmlnode = xnode; break; }
+                    }
+                }
+                if (xmlnode != null)
+                {
+                    if (device.DeviceName != null)
+                        xmlnode.Attributes["DeviceName"].Value = device.DeviceName;
+
+                    foreach (TantouModel tantou in device.Tantoulist)
+                    {
+                        TantouModel itantou = tantou as TantouModel; //测温探头
+                        if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10")
+                        {
+                            bool isexist = false;
+                            foreach (XmlNode xmlnode1 in xmlnode.ChildNodes)
+                            {
+                                string str = "";
+                                if (itantou.TantouType == "DS18B20")
+                                {
+                                    str = itantou.TantouId;
+
+                                }
+                                if (itantou.TantouType == "FM75")
+                                {
+                                    str = "F" + itantou.TantouId;
+
+                                }
+                                if (itantou.TantouType == "SH10")
+                                {
+                                    str = "S" + itantou.TantouId;
+
+                                }
+                                if (itantou.TantouType == "Max6675")
+                                {
+                                    str = "M" + itantou.TantouId;
+
+                                }
+                                if (xmlnode1.Attributes["value"].Value == str)
+                                {
+                                    string alarmValue = "";
+                                    if (itantou.AlarmValue != null)
+                                    {
+                                        alarmValue = itantou.AlarmValue + ",";
+                                    }
+                                    else
+                                    {
+                                        alarmValue = " ,";
+                                    }
+                                    if (itantou.DelayValue != null)
+                                    {
+                                        alarmValue = alarmValue + itantou.DelayValue;
+                                    }
+                                    else
+                                    {
+                                        alarmValue += " ";
+                                    }
+                                    xmlnode1.InnerText = alarmValue;
+                                    if (itantou.HumiUpperlimit != null)
+                                        xmlnode1.Attributes["HumiUpperlimit"].Value = itantou.HumiUpperlimit.ToString();
+                                    if (itantou.HumiLowerlimit != null)
+                                        xmlnode1.Attributes["HumiLowerlimit"].Value = itantou.HumiLowerlimit.ToString();
+                                    if (itantou.Tantouname != null)
+                                        xmlnode1.Attributes["ProbeName"].Value = itantou.ProbeUserName;
+                                    isexist = true;
+                                }
+                            }
+                            if (!isexist)
+                            {
+                                string alarmValue = "";
+                                xmlelement3 = xmldocument.CreateElement("Probe");
+                                if (itantou.TantouType == "DS18B20")
+                                    xmlelement3.SetAttribute("value", itantou.TantouId);
+                                if (itantou.TantouType == "FM75")
+                                    xmlelement3.SetAttribute("value", "F" + itantou.TantouId);
+                                if (itantou.TantouType == "SH10")
+                                    xmlelement3.SetAttribute("value", "S" + itantou.TantouId);
+                                if (itantou.TantouType == "Max6675")
+                                    xmlelement3.SetAttribute("value", "M" + itantou.TantouId);
+                                if (itantou.HumiLowerlimit != null)
+                                    xmlelement3.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
+                                else
+                                    xmlelement3.SetAttribute("HumiLowerlimit", "");
+                                if (itantou.HumiUpperlimit != null)
+                                    xmlelement3.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
+                                else
+                                    xmlelement3.SetAttribute("HumiUpperlimit", "");
+                                if (itantou.AlarmValue != null)
+                                {
+                                    alarmValue = itantou.AlarmValue + ",";
+                                }
+                                else
+                                {
+                                    alarmValue = " ,";
+                                }
+                                if (itantou.DelayValue != null)
+                                {
+                                    alarmValue = alarmValue + itantou.DelayValue;
+                                }
+                                else
+                                {
+                                    alarmValue += " ";
+                                }
+                                xmlelement3.InnerText = alarmValue;
+                                if (itantou.Tantouname != null)
+                                    xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
+                                else
+                                    xmlelement3.SetAttribute("ProbeName", "");
+                                xmlnode.AppendChild(xmlelement3);
+
+                            }
+
+                        }
+
+                    }
+
+                }
+                else
+                {
+                    xmlelement2 = xmldocument.CreateElement("address");
+                    if (device.MAC == null) xmlelement2.SetAttribute("value", device.Ip);
+                    else xmlelement2.SetAttribute("value", device.MAC);
+                    xmlelement2.SetAttribute("IP", device.Ip);
+                    if (device.DeviceName != null) xmlelement2.SetAttribute("DeviceName", device.DeviceName);
+                    else xmlelement2.SetAttribute("DeviceName", "");
+                    foreach (TantouModel tantou in device.Tantoulist)
+                    {
+                        TantouModel itantou = tantou as TantouModel; //测温探头
+                        if (itantou != null)
+                        {
+                            if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10")
+                            {
+                                xmlelement3 = xmldocument.CreateElement("Probe");
+
+                                if (itantou.TantouType == "DS18B20")
+                                    xmlelement3.SetAttribute("value", itantou.TantouId);
+                                if (itantou.TantouType == "FM75")
+                                    xmlelement3.SetAttribute("value", "F" + itantou.TantouId);
+                                if (itantou.TantouType == "SH10")
+                                    xmlelement3.SetAttribute("value", "S" + itantou.TantouId);
+                                if (itantou.TantouType == "Max6675")
+                                    xmlelement3.SetAttribute("value", "M" + itantou.TantouId);
+
+                                if (itantou.HumiLowerlimit != null)
+                                    xmlelement3.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
+                                else
+                                    xmlelement3.SetAttribute("HumiLowerlimit", "");
+                                if (itantou.HumiUpperlimit != null)
+                                    xmlelement3.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
+                                else
+                                    xmlelement3.SetAttribute("HumiUpperlimit", "");
+                                string alarmValue = "";
+                                if (itantou.AlarmValue != null)
+                                {
+                                    alarmValue = itantou.AlarmValue + ",";
+                                }
+                                else
+                                {
+                                    alarmValue = " ,";
+                                }
+                                if (itantou.DelayValue != null)
+                                {
+                                    alarmValue = alarmValue + itantou.DelayValue;
+                                }
+                                else
+                                {
+                                    alarmValue += " ";
+                                }
+                                xmlelement3.InnerText = alarmValue;
+
+                                if (itantou.Tantouname != null)
+                                    xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
+                                else
+                                    xmlelement3.SetAttribute("ProbeName", "");
+                                xmlelement2.AppendChild(xmlelement3);
+                            }
+                        }
+
+                    }
+                    xmlelement1.AppendChild(xmlelement2);
+                }
+            }
+            xmldocument.Save(xmlUrl);
+            return true;
+        }
+        #endregion
+        #endregion
+    }
+}
