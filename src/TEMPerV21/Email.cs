@@ -1180,7 +1180,7 @@ namespace TEMPerV21
                 for (int j = 0; j < ArryModel.devicelist.Count; j++)//遍历设备数
                 {
                     List<TantouModel> devicelist = new List<TantouModel>();
-                    DeviceModel device = ArryModel.devicelist[index];
+                    DeviceModel device = ArryModel.devicelist[j];
                     for (int i = 0; i < device.Tantoulist.Count; i++)//遍历设备下探头数
                     {
                         Boolean flag = false;

@@ -639,10 +639,10 @@ namespace TcpTest.ADL
                         {
                             if (model.TantouType == "FM75")
                             {
-                                if (result[index1a] <= 128)
+                                if (result[index1a] < 128)
                                     model.Tem = result[index1a] + ((result[index1a + 1] >> 4) & 15) * 0.0625 + model.Temxiaoyan;
                                 else
-                                    model.Tem = (-1 * (Convert.ToDouble(256 - result[index1a]) + ((result[index1a + 1] >> 4) & 15) * 0.0625)) + model.Temxiaoyan;
+                                    model.Tem = (Convert.ToDouble(result[index1a] - 256) + ((result[index1a + 1] >> 4) & 15) * 0.0625) + model.Temxiaoyan;
                             }
                         }
                         indexC++;
@@ -659,7 +659,7 @@ namespace TcpTest.ADL
                             {
                                 double wen1 = 0;
                                 wen1 = (result[index1a] * 256 + result[index1a + 1]) * 0.01 - 40 + sh10model.Temxiaoyan;
-                                double hum = GetHUM(sh10model.Tem, result[index1a + 2], result[index1a + 3]) + sh10model.HumCalib;
+                                double hum = GetHUM(wen1, result[index1a + 2], result[index1a + 3]) + sh10model.HumCalib;
                                 if (wen1 > 120)
                                 {
                                     sh10model.Shetemperrornum += 1;
@@ -2143,7 +2143,7 @@ namespace TcpTest.ADL
                             {
                                 for (int j = 0; j < 4; j++)
                                 {
-                                    model.Adxiaoyan[length] = Convert.ToDouble(value[value1]);
+                                    model.Adxiaoyan[j] = Convert.ToDouble(value[value1]);
                                     value1++;
                                 }
 
