@@ -54,7 +54,8 @@ namespace DotMSN
         public event ConversationCreatedHandler ConversationCreated;
 
         private TcpListener listener;
-        private ArrayList contacts = new ArrayList();
+        //网络上已知的联系人（登出后再登录仍在）
+        private static ArrayList contacts = new ArrayList();
         private ArrayList conversations = new ArrayList();
         private Owner owner = new Owner();
 
@@ -142,7 +143,14 @@ namespace DotMSN
                 Contact contact = new Contact();
                 contact.Name = line.Trim();
                 lock (contacts)
-                    contacts.Add(contact);
+                {
+                    bool known = false;
+                    foreach (Contact c in contacts)
+                        if (c.Name == contact.Name)
+                            known = true;
+                    if (!known)
+                        contacts.Add(contact);
+                }
                 conversation.Join(contact);
                 while ((line = reader.ReadLine()) != null)
                     conversation.Receive(line);
