@@ -72,9 +72,9 @@ namespace DotMSN
             string s = Environment.GetEnvironmentVariable("DOTMSN_PORT");
             if (!string.IsNullOrEmpty(s))
                 port = int.Parse(s);
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            listener.Start();
+            TcpListener l = new TcpListener(IPAddress.Loopback, port);
+            l.Start();
+            listener = l;
             Console.WriteLine("DotMSN stand-in: " + user + " signed in, contacts connect to 127.0.0.1:" + Port);
             Thread th = new Thread(AcceptLoop);
             th.IsBackground = true;
