@@ -387,6 +387,7 @@ namespace _1W340
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "TestSensor";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Device settings";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TestSensor_FormClosed);
             this.Load += new System.EventHandler(this.TestSensor_Load);

@@ -182,20 +182,6 @@ namespace _1W340
         }
 
         /// <summary>
-        /// 探头在同类探头中的序号
-        /// </summary>
-        public int GetTypeIndex(TantouModel model)
-        {
-            int index = 0;
-            foreach (TantouModel t in device.Tantoulist)
-            {
-                if (t == model) break;
-                if (t.TantouType == model.TantouType) index++;
-            }
-            return index;
-        }
-
-        /// <summary>
         /// 逢减探头校准值编码(与GetFMxiaozhun的解码对应), 超出范围返回-1
         /// </summary>
         public int GetFMCalib(double value)
@@ -292,7 +278,10 @@ namespace _1W340
                     showrange("-25 ~ 25 C");
                     return;
                 }
-                isok = IpDAL.SetFMxiaozhun(device, 1, GetTypeIndex(t), calib);
+                //NN: 组号(名称中的-1/-2), II: 通道位(TantouId)
+                int group = 1;
+                if (t.Tantouname.Contains("-2")) group = 2;
+                isok = IpDAL.SetFMxiaozhun(device, group, Convert.ToInt32(t.TantouId), calib);
             }
             else if (t.TantouType == "SH10")
             {
@@ -306,7 +295,8 @@ namespace _1W340
                 }
                 if (temcalib < 0) temcalib += 256;
                 if (humcalib < 0) humcalib += 256;
-                isok = IpDAL.SetSH10Calib(device, 1, GetTypeIndex(t), temcalib, humcalib);
+                //II: 通道位(TantouId)
+                isok = IpDAL.SetSH10Calib(device, 1, Convert.ToInt32(t.TantouId), temcalib, humcalib);
             }
             //从设备读回校准值
             IpDAL.Getxiaozhun(device);
@@ -320,6 +310,8 @@ namespace _1W340
         public void ShowRelay()
         {
             lblrelay.Text = "";
+            txtpaojin.Text = "";
+            txtchizhi.Text = "";
             if (device == null || !gbRelay.Enabled) return;
             if (device.Kongzhitantou == null || device.Kongzhitantou.Value >= device.Tantoulist.Count)
             {
@@ -401,6 +393,9 @@ namespace _1W340
         public void ShowLCD()
         {
             lbllcd.Text = "";
+            chkShow.Checked = false;
+            cbounits.SelectedIndex = -1;
+            cbobacklight.SelectedIndex = -1;
             if (device == null || !gbLCD.Enabled) return;
             chkShow.Checked = device.Show == 1;
             cbounits.SelectedIndex = device.Units;

@@ -64,9 +64,9 @@ namespace _1W340
             // 
             this.cboips.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboips.FormattingEnabled = true;
-            this.cboips.Location = new System.Drawing.Point(125, 25);
+            this.cboips.Location = new System.Drawing.Point(140, 25);
             this.cboips.Name = "cboips";
-            this.cboips.Size = new System.Drawing.Size(170, 21);
+            this.cboips.Size = new System.Drawing.Size(155, 21);
             this.cboips.SelectedIndexChanged += new System.EventHandler(this.cboips_SelectedIndexChanged);
             // 
             // label2
@@ -79,7 +79,7 @@ namespace _1W340
             // lblDeviceName
             // 
             this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Location = new System.Drawing.Point(125, 58);
+            this.lblDeviceName.Location = new System.Drawing.Point(140, 58);
             this.lblDeviceName.Name = "lblDeviceName";
             // 
             // label3
@@ -92,7 +92,7 @@ namespace _1W340
             // lblnetmask
             // 
             this.lblnetmask.AutoSize = true;
-            this.lblnetmask.Location = new System.Drawing.Point(125, 88);
+            this.lblnetmask.Location = new System.Drawing.Point(140, 88);
             this.lblnetmask.Name = "lblnetmask";
             // 
             // label4
@@ -104,9 +104,9 @@ namespace _1W340
             // 
             // txtnetmask
             // 
-            this.txtnetmask.Location = new System.Drawing.Point(125, 115);
+            this.txtnetmask.Location = new System.Drawing.Point(140, 115);
             this.txtnetmask.Name = "txtnetmask";
-            this.txtnetmask.Size = new System.Drawing.Size(170, 20);
+            this.txtnetmask.Size = new System.Drawing.Size(155, 20);
             // 
             // btnSave
             // 
