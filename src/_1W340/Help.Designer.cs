@@ -17,29 +17,27 @@ namespace _1W340
 
         private void InitializeComponent()
         {
-            this.txtHelp = new System.Windows.Forms.TextBox();
+            this.lblHelp = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // txtHelp
+            // lblHelp
             // 
-            this.txtHelp.BackColor = System.Drawing.SystemColors.Window;
-            this.txtHelp.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtHelp.Location = new System.Drawing.Point(0, 0);
-            this.txtHelp.Multiline = true;
-            this.txtHelp.Name = "txtHelp";
-            this.txtHelp.ReadOnly = true;
-            this.txtHelp.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtHelp.Size = new System.Drawing.Size(484, 322);
-            this.txtHelp.TabIndex = 0;
+            this.lblHelp.BackColor = System.Drawing.SystemColors.Window;
+            this.lblHelp.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblHelp.Location = new System.Drawing.Point(0, 0);
+            this.lblHelp.Name = "lblHelp";
+            this.lblHelp.Padding = new System.Windows.Forms.Padding(8);
+            this.lblHelp.Size = new System.Drawing.Size(484, 250);
             // 
             // Help
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(484, 322);
-            this.Controls.Add(this.txtHelp);
+            this.ClientSize = new System.Drawing.Size(484, 250);
+            this.Controls.Add(this.lblHelp);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "Help";
             this.Text = "Help";
             this.ResumeLayout(false);
@@ -49,6 +47,6 @@ namespace _1W340
 
         #endregion
 
-        private System.Windows.Forms.TextBox txtHelp;
+        private System.Windows.Forms.Label lblHelp;
     }
 }

@@ -14,12 +14,13 @@ namespace _1W340
             if (Properties.Settings.Default.Language)
             {
                 this.Text = "About";
-                lblVersion.Text = "Version " + Application.ProductVersion;
+                lblVersion.Text = "Version " + typeof(HelpForm).Assembly.GetName().Version.ToString(3);
             }
             else
             {
                 this.Text = "关于";
-                lblVersion.Text = "版本 " + Application.ProductVersion;
+                lblVersion.Text = "版本 " + typeof(HelpForm).Assembly.GetName().Version.ToString(3);
+                btnOK.Text = "确定";
             }
         }
 

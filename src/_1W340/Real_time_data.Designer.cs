@@ -57,7 +57,7 @@ namespace _1W340
             this.rowUnitView1.ReadOnly = true;
             this.rowUnitView1.RowHeadersVisible = false;
             this.rowUnitView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.rowUnitView1.Size = new System.Drawing.Size(884, 362);
+            this.rowUnitView1.Size = new System.Drawing.Size(630, 330);
             this.rowUnitView1.TabIndex = 0;
             // 
             // device
@@ -130,9 +130,11 @@ namespace _1W340
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(884, 362);
+            this.ClientSize = new System.Drawing.Size(630, 330);
             this.Controls.Add(this.rowUnitView1);
+            this.Location = new System.Drawing.Point(0, 0);
             this.Name = "Real_time_data";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Real-time Data";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Real_time_data_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.rowUnitView1)).EndInit();
