@@ -73,7 +73,7 @@ namespace TEMPerV21
 
             //gmail tls  587
             theclient.Host = (this.textBox4.Text).Trim(); //设置smtp服务器
-            theclient.UseDefaultCredentials = true;
+            //theclient.UseDefaultCredentials = true; Mono 不支持默认凭据 (NotImplementedException), 由下面的 Credentials 代替
             if (theclient.Host == "smtp.gmail.com")
             {
                 theclient.Port = 587;
@@ -211,7 +211,7 @@ namespace TEMPerV21
 
             //gmail tls  587
             theclient.Host = (this.textBox4.Text).Trim(); //设置smtp服务器
-            theclient.UseDefaultCredentials = true;
+            //theclient.UseDefaultCredentials = true; Mono 不支持默认凭据 (NotImplementedException), 由下面的 Credentials 代替
             if (theclient.Host == "smtp.gmail.com")
             {
                 theclient.Port = 587;
@@ -400,7 +400,7 @@ namespace TEMPerV21
             SmtpClient theclient = new SmtpClient(this.textBox4.Text);
 
             //gmail tls  587
-            theclient.UseDefaultCredentials = true;
+            //theclient.UseDefaultCredentials = true; Mono 不支持默认凭据 (NotImplementedException), 由下面的 Credentials 代替
             if (theclient.Host == "smtp.gmail.com")
             {
                 theclient.Port = 587;
@@ -458,7 +458,7 @@ namespace TEMPerV21
                 return false;
             }
             if (this.tbx_sendEMailName.Text.Trim() != "" && this.tbx_sendEMailPassword.Text.Trim() != ""
-                && this.comboBox_emailType.Text.Trim() != "")
+                && this.textBox5.Text.Trim() != "")
             {
                 String sendemail = this.tbx_sendEMailName.Text + "@" + this.textBox5.Text;
                 if (!EvleNoHelp.checkemial(sendemail))

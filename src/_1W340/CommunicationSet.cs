@@ -255,7 +255,7 @@ namespace _1W340
 
                             //更新左侧设备树
                             TreeNode[] treenodedevice = mainForm.treeView1.Nodes[0].Nodes.Find(cboips.Text.Trim(), false);
-                            mainForm.treeView1.Nodes.Remove(treenodedevice[0]);
+                            treenodedevice[0].Remove();
 
                             //修改Form的名称 并修改CurrelnPictureBox中的对象数组（设备IP）
                             UpdateForm(cboips.Text.Trim(), txtip.Text.Trim(), device);

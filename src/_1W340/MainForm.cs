@@ -103,7 +103,8 @@ namespace _1W340
             {
                 if (Properties.Settings.Default.EmailAll)
                 {
-                    if (String.IsNullOrEmpty(Properties.Settings.Default.TemAlerting) && String.IsNullOrEmpty(Properties.Settings.Default.Emaildelaying))
+                    if (String.IsNullOrEmpty(Properties.Settings.Default.TemAlerting) && String.IsNullOrEmpty(Properties.Settings.Default.Emaildelaying)
+                        && String.IsNullOrEmpty(Properties.Settings.Default.HumiUpper) && String.IsNullOrEmpty(Properties.Settings.Default.HumiLower))
 
                     {
                         bl = false;
@@ -244,7 +245,7 @@ namespace _1W340
                         }
                     }
                 }
-                if (!bl)
+                if (!bl && Properties.Settings.Default.EmailAll)
                 {
                     if (Properties.Settings.Default.TemAlerting != "" && Properties.Settings.Default.TemAlerting != null)
                     {
@@ -355,6 +356,10 @@ namespace _1W340
                 }
                 else
                 {
+                    //其它设备还在报警时继续播放
+                    foreach (DeviceModel other in ArryModel.devicelist)
+                        if (sendmsg(other) != "Send alarm\nDevice:" + other.Ip + "\n")
+                            return;
                     isplay = false;
                     axWindowsMediaPlayer1.Ctlcontrols.stop();
                 }
@@ -1686,6 +1691,7 @@ namespace _1W340
                 {
                     fs.Location = new Point(0, 0);
                     fs.Select();
+                    fs.Show();
                 }
                 else
                 {
@@ -2236,6 +2242,8 @@ namespace _1W340
                         {
 
                         }
+                        device.FileCount += 1;
+                        ojblog[0] = device.FileCount;
                         CSVDemo.WriteTxt(device, ojblog, gvlog,this);
                     }
                     break;
@@ -2268,7 +2276,7 @@ namespace _1W340
                     bool bl = false;
                     if (Properties.Settings.Default.MaxCurveNum != 0)
                     {
-                        if (Properties.Settings.Default.MaxCurveNum < device.Curid)
+                        if (Properties.Settings.Default.MaxCurveNum <= device.Curid)
                         {
                             //当不能清空时
                             if (!Properties.Settings.Default.CurveIsClear)
@@ -2355,6 +2363,7 @@ namespace _1W340
                                     break;
                                 }
                             }
+                            if (ts.TantouType != "SH10") ts.Hang++;
                             for (int ii = 0; ii < CurveHum.SeriesCount; ii++)
                             {
                                 string key = CurveHum.Series(ii).LabelsSource;
@@ -2837,7 +2846,7 @@ namespace _1W340
                  string path = Properties.Settings.Default.FilePath;
                 if (path == "" || path == null)
                 {
-                    string pathfile = SpecialFoldleDirector + @"\PCsensor\1W340 V3.1\Data";
+                    string pathfile = Path.Combine(SpecialFoldleDirector, "PCsensor", "1W340 V3.1", "Data");
                     Directory.CreateDirectory(pathfile);
                     Properties.Settings.Default.FilePath = pathfile;
                     Properties.Settings.Default.Save();
@@ -2849,10 +2858,10 @@ namespace _1W340
                         Directory.CreateDirectory(path);
                     }
                 }
-                xmlurl = SpecialFoldleDirector + @"\PCsensor\1W340 V3.1\Address.xml";
+                xmlurl = Path.Combine(SpecialFoldleDirector, "PCsensor", "1W340 V3.1", "Address.xml");
                 if (!File.Exists(xmlurl))
                 {
-                    Directory.CreateDirectory(SpecialFoldleDirector + @"\PCsensor\1W340 V3.1");
+                    Directory.CreateDirectory(Path.Combine(SpecialFoldleDirector, "PCsensor", "1W340 V3.1"));
                     FileStream fs = File.Create(xmlurl);
                     fs.Close();
                     XMLOperating.CreateXML(xmlurl);
@@ -3322,7 +3331,13 @@ namespace _1W340
                     foreach (TantouModel ts in device.Tantoulist)
                     {
                         TantouModel tantou = ts;
-                        if (tantou.ProbeUserName == null)
+                        //有SH10时日志列为 ID-Temp/ID-Hum (LoadLog)
+                        if (device.Sht10Count != 0)
+                        {
+                            gv.Columns[tantou.TantouId + "-Temp"].HeaderText = (tantou.ProbeUserName == null ? tantou.Tantouname : tantou.ProbeUserName) + "-Temp";
+                            gv.Columns[tantou.TantouId + "-Hum"].HeaderText = (tantou.ProbeUserName == null ? tantou.Tantouname : tantou.ProbeUserName) + "-Hum";
+                        }
+                        else if (tantou.ProbeUserName == null)
                         {
                             gv.Columns[tantou.TantouId].HeaderText = tantou.Tantouname;
                         }
@@ -3598,6 +3613,8 @@ namespace _1W340
                 }
                 else if (probe.TantouType == "SH10")
                 {
+                    mintem = -40;
+                    maxtem = 123;
                 }
 
                 if (!probe.Isload)//如果没有加载过

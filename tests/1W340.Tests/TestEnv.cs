@@ -27,6 +27,10 @@ namespace Tests
         {
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
+            //窗体从 Application.StartupPath 加载 evleno.ico: 这里是测试宿主的文件夹
+            string ico = Path.Combine(Application.StartupPath, "evleno.ico");
+            if (!File.Exists(ico))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "evleno.ico"), ico);
         }
 
         protected TestEnv()
@@ -73,6 +77,27 @@ namespace Tests
             XMLOperating.LoadDevice(device);
             ArryModel.devicelist.Add(device);
             return device;
+        }
+
+        /// <summary>Puts a loaded box into the main window and Address.xml as the search does (LoadXML → DeviceBindTreeViewForm → changnode).</summary>
+        protected void Show(DeviceModel device)
+        {
+            main.LoadXML();
+            main.selectDevice.DeviceBindTreeViewForm(device);
+            XMLOperating.changnode(MainForm.xmlurl);
+        }
+
+        /// <summary>Runs the window messages (timers, Invoke from the program's threads) until done() or 10 s.</summary>
+        protected static bool Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return true;
         }
 
         public virtual void Dispose()

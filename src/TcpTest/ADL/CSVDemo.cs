@@ -19,7 +19,7 @@ namespace TcpTest.ADL
                 text.CopyTo(savetext, 0);
                 
                 string path = _1W340.Properties.Settings.Default.FilePath;
-                string filePath = path + "\\" + device.Ip + ".csv";
+                string filePath = Path.Combine(path, device.Ip + ".csv");
                 StreamWriter writer = null;
                 StreamReader reader = null;
                 FileStream file = null;
@@ -52,14 +52,14 @@ namespace TcpTest.ADL
                         reader.Close();
                         file = null;
                     }
-                    if (lines > maxfile)
+                    if (lines >= maxfile)
                     {
                         int n = 0;
                         //查找新文件
                         while (true)
                         {
                             n++;
-                            string filePathcopy = path + "\\" + device.Ip + "-" + n + ".csv";
+                            string filePathcopy = Path.Combine(path, device.Ip + "-" + n + ".csv");
                             if (File.Exists(filePathcopy))
                             {
                                 int lines1 = 0;

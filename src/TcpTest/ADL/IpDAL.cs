@@ -1705,6 +1705,8 @@ namespace TcpTest.ADL
                         TcpTest.Model.TantouModel model = null;
                         for (int i = 4; i < value.Length - 1; i += 2)
                         {
+                            //跳过排在SH10前面的其它探头(FM75)
+                            while (devicemodel.Tantoulist[index].TantouType != "SH10") index++;
                             model = devicemodel.Tantoulist[index];
                             if (model.TantouType == "SH10")
                             {
@@ -2291,9 +2293,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int value = 256 + Convert.ToSByte((chizhitem / 0.0625) / 256);
+                    int value = ((int)(chizhitem / 0.0625) & 65535) / 256;
                     index1 = value;
-                    int value1 = 256 + Convert.ToSByte((chizhitem / 0.0625) % 256);
+                    int value1 = ((int)(chizhitem / 0.0625) & 65535) % 256;
                     index2 = value1;
                 }
                 if (paojintem > 0)
@@ -2303,8 +2305,8 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int value = 256 + Convert.ToSByte((paojintem / 0.0625) % 256);
-                    int value1 = 256 + Convert.ToSByte((paojintem / 0.0625) / 256);
+                    int value = ((int)(paojintem / 0.0625) & 65535) % 256;
+                    int value1 = ((int)(paojintem / 0.0625) & 65535) / 256;
                     index3 = value;
                     index4 = value1;
                 }
@@ -2318,8 +2320,8 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int value = 256 + Convert.ToSByte(chizhitem);
-                    int value1 = 256 + Convert.ToSByte(Convert.ToDouble((((value >> 4) & 15) * 0.0625)));
+                    int value = Convert.ToSByte(chizhitem) & 255;
+                    int value1 = Convert.ToInt32(((value >> 4) & 15) * 0.0625);
                     index1 = value;
                     index2 = value1;
                 }
@@ -2330,8 +2332,8 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int value = 256 + Convert.ToSByte(paojintem);
-                    int value1 = 256 + Convert.ToSByte(Convert.ToDouble((((value >> 4) & 15) * 0.0625)));
+                    int value = Convert.ToSByte(paojintem) & 255;
+                    int value1 = Convert.ToInt32(((value >> 4) & 15) * 0.0625);
                     index3 = value;
                     index4 = value1;
                 }
@@ -2461,13 +2463,13 @@ namespace TcpTest.ADL
                     int count = valude[5] & 112;
                     if (count == 0)
                     {
-                        devicemodel.Chizhitem = (valude[6] * 256 + valude[7]) * 0.0625;
-                        devicemodel.Paojintem = (valude[8] * 256 + valude[9]) * 0.0625;
+                        devicemodel.Chizhitem = (short)(valude[6] * 256 + valude[7]) * 0.0625;
+                        devicemodel.Paojintem = (short)(valude[8] * 256 + valude[9]) * 0.0625;
                     }
                     else if (count == 32)
                     {
-                        devicemodel.Chizhitem = valude[6] + ((valude[7] >> 4) & 15) * 0.0625;
-                        devicemodel.Paojintem = valude[9] + ((valude[8] >> 4) & 15) * 0.0625;
+                        devicemodel.Chizhitem = (sbyte)valude[6] + ((valude[7] >> 4) & 15) * 0.0625;
+                        devicemodel.Paojintem = (sbyte)valude[9] + ((valude[8] >> 4) & 15) * 0.0625;
                     }
                     else if (count == 48)
                     {
