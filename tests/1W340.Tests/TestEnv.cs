@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using _1W340;
 using _1W340.ADL;
@@ -98,6 +99,28 @@ namespace Tests
                 System.Threading.Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>Runs act, answering the first message box it shows; returns that box's text (null if none).</summary>
+        protected static string Answer(Action act)
+        {
+            string text = null;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            return text;
         }
 
         public virtual void Dispose()

@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using _1W340;
+using DeviceStandIn;
 using TcpTest.ADL;
 using TcpTest.Model;
 using Xunit;
@@ -17,6 +21,27 @@ namespace Tests
             foreach (TantouModel t in device.Tantoulist)
                 if (t.TantouType == type) list.Add(t.Temxiaoyan);
             return list;
+        }
+
+        [Fact]
+        public void LetterInANumberFieldIsRefused()
+        {
+            Box box = StartBox(D);
+            Main();
+            Load("127.0.0.47");
+            TestSensor form = new TestSensor();
+            form.mainForm = main;
+            form.Show();
+            form.cboips.SelectedIndex = 0;
+            Field<TextBox>(form, "txttemcalib").Text = "2x";
+            Assert.Equal("Please enter a valid value", Answer(Field<Button>(form, "btnCalib").PerformClick));
+            Assert.Equal(0, box.Probes[0].Calib);
+            form.Close();
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]
