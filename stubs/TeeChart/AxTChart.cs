@@ -76,7 +76,6 @@ namespace AxTeeChart
         private ChartPanel panel = new ChartPanel();
         private ChartAspect aspect = new ChartAspect();
         private ChartAxes axes;
-        private List<Rectangle> legendBoxes = new List<Rectangle>();
 
         public AxTChart()
         {
@@ -155,26 +154,6 @@ namespace AxTeeChart
                 Invalidate();
         }
 
-        //点击图例复选框显示/隐藏曲线
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            lock (sync)
-            {
-                if (!legend.CheckBoxes)
-                    return;
-                for (int i = 0; i < legendBoxes.Count && i < series.Count; i++)
-                {
-                    if (legendBoxes[i].Contains(e.Location))
-                    {
-                        series[i].Active = !series[i].Active;
-                        Invalidate();
-                        break;
-                    }
-                }
-            }
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             lock (sync)
@@ -198,15 +177,13 @@ namespace AxTeeChart
             }
             //图例
             int right = Width - 10;
-            legendBoxes.Clear();
             if (legend.Visible && series.Count > 0)
             {
                 int lw = 0;
                 foreach (ChartSeries s in series)
                     lw = Math.Max(lw, (int)g.MeasureString(s.Title, font).Width);
                 int row = font.Height + 4;
-                int box = row - 6;
-                lw += 25 + (legend.CheckBoxes ? box + 4 : 0);
+                lw += 25;
                 Rectangle lr = new Rectangle(Width - lw - 10, top + 5, lw, series.Count * row + 6);
                 g.FillRectangle(Brushes.White, lr);
                 g.DrawRectangle(Pens.Black, lr);
@@ -214,18 +191,6 @@ namespace AxTeeChart
                 {
                     int x = lr.X + 4;
                     int y = lr.Y + 3 + i * row;
-                    if (legend.CheckBoxes)
-                    {
-                        Rectangle cb = new Rectangle(x, y + 3, box, box);
-                        g.DrawRectangle(Pens.Black, cb);
-                        if (series[i].Active)
-                        {
-                            g.DrawLine(Pens.Black, cb.X + 2, cb.Y + box / 2, cb.X + box / 2, cb.Bottom - 2);
-                            g.DrawLine(Pens.Black, cb.X + box / 2, cb.Bottom - 2, cb.Right - 2, cb.Y + 2);
-                        }
-                        legendBoxes.Add(cb);
-                        x += box + 4;
-                    }
                     using (Pen p = new Pen(colors[i % colors.Length], 2))
                         g.DrawLine(p, x, y + row / 2, x + 15, y + row / 2);
                     g.DrawString(series[i].Title, font, Brushes.Black, x + 19, y + 2);
@@ -237,8 +202,6 @@ namespace AxTeeChart
             ChartSeries first = null;
             foreach (ChartSeries s in series)
             {
-                if (!s.Active)
-                    continue;
                 for (int i = 0; i < s.X.Count; i++)
                 {
                     if (first == null) first = s;
@@ -276,7 +239,7 @@ namespace AxTeeChart
             for (int k = 0; k < series.Count; k++)
             {
                 ChartSeries s = series[k];
-                if (!s.Active || s.X.Count == 0)
+                if (s.X.Count == 0)
                     continue;
                 PointF[] pts = new PointF[s.X.Count];
                 for (int i = 0; i < pts.Length; i++)
@@ -302,7 +265,6 @@ namespace AxTeeChart
             public List<double> X = new List<double>();
             public List<double> Y = new List<double>();
             public List<string> Labels = new List<string>();
-            public bool Active = true;
 
             public ChartSeries(AxTChart chart, string title)
             {

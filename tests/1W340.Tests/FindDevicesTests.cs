@@ -81,6 +81,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AddDeviceLoadsAndSavesBoxAndRefusesBadOrListedIp()
+        {
+            StartBox("127.0.0.23,B,00-1E-C0-00-00-23,DS18B20=21");
+            MainForm m = Main();
+            AddDevice form = new AddDevice();
+            form.mainForm = m;
+            form.Show();
+            TextBox ip = (TextBox)form.Controls.Find("txtip", true)[0];
+            Button add = (Button)form.Controls.Find("btnAdd", true)[0];
+            ip.Text = "127.0.0";
+            Assert.Equal("Please enter the correct IP address", Answer(add.PerformClick));
+            ip.Text = "127.0.0.23";
+            Assert.Null(Answer(add.PerformClick));
+            DeviceModel device = Assert.Single(ArryModel.devicelist);
+            Assert.Equal("B0", device.Tantoulist[0].Tantouname);
+            Assert.NotNull(m.treeView1.Nodes[0].Nodes["127.0.0.23"]);
+            Assert.Contains("127.0.0.23", System.IO.File.ReadAllText(MainForm.xmlurl));
+            Assert.Equal("The device already exists", Answer(add.PerformClick));
+            m.RealTempTimer.Enabled = false;
+            form.Close();
+        }
+
+        [Fact]
         public void CkeckSocketRegistersListeningAddressAndRefusesClosedOne()
         {
             StartBox("127.0.0.21,A,00-1E-C0-00-00-21,DS18B20=20");
