@@ -29,9 +29,9 @@ namespace _1W340
             this.label2 = new System.Windows.Forms.Label();
             this.lblDeviceName = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.lblgateway = new System.Windows.Forms.Label();
+            this.lblvalue = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.txtgateway = new System.Windows.Forms.TextBox();
+            this.txtvalue = new System.Windows.Forms.TextBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -43,9 +43,9 @@ namespace _1W340
             this.groupBox1.Controls.Add(this.label2);
             this.groupBox1.Controls.Add(this.lblDeviceName);
             this.groupBox1.Controls.Add(this.label3);
-            this.groupBox1.Controls.Add(this.lblgateway);
+            this.groupBox1.Controls.Add(this.lblvalue);
             this.groupBox1.Controls.Add(this.label4);
-            this.groupBox1.Controls.Add(this.txtgateway);
+            this.groupBox1.Controls.Add(this.txtvalue);
             this.groupBox1.Controls.Add(this.btnSave);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
@@ -64,9 +64,9 @@ namespace _1W340
             // 
             this.cboips.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboips.FormattingEnabled = true;
-            this.cboips.Location = new System.Drawing.Point(125, 25);
+            this.cboips.Location = new System.Drawing.Point(140, 25);
             this.cboips.Name = "cboips";
-            this.cboips.Size = new System.Drawing.Size(170, 21);
+            this.cboips.Size = new System.Drawing.Size(155, 21);
             this.cboips.SelectedIndexChanged += new System.EventHandler(this.cboips_SelectedIndexChanged);
             // 
             // label2
@@ -79,7 +79,7 @@ namespace _1W340
             // lblDeviceName
             // 
             this.lblDeviceName.AutoSize = true;
-            this.lblDeviceName.Location = new System.Drawing.Point(125, 58);
+            this.lblDeviceName.Location = new System.Drawing.Point(140, 58);
             this.lblDeviceName.Name = "lblDeviceName";
             // 
             // label3
@@ -89,11 +89,11 @@ namespace _1W340
             this.label3.Name = "label3";
             this.label3.Text = "Current gateway:";
             // 
-            // lblgateway
+            // lblvalue
             // 
-            this.lblgateway.AutoSize = true;
-            this.lblgateway.Location = new System.Drawing.Point(125, 88);
-            this.lblgateway.Name = "lblgateway";
+            this.lblvalue.AutoSize = true;
+            this.lblvalue.Location = new System.Drawing.Point(140, 88);
+            this.lblvalue.Name = "lblvalue";
             // 
             // label4
             // 
@@ -102,11 +102,11 @@ namespace _1W340
             this.label4.Name = "label4";
             this.label4.Text = "New gateway:";
             // 
-            // txtgateway
+            // txtvalue
             // 
-            this.txtgateway.Location = new System.Drawing.Point(125, 115);
-            this.txtgateway.Name = "txtgateway";
-            this.txtgateway.Size = new System.Drawing.Size(170, 20);
+            this.txtvalue.Location = new System.Drawing.Point(140, 115);
+            this.txtvalue.Name = "txtvalue";
+            this.txtvalue.Size = new System.Drawing.Size(155, 20);
             // 
             // btnSave
             // 
@@ -142,9 +142,9 @@ namespace _1W340
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblDeviceName;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label lblgateway;
+        private System.Windows.Forms.Label lblvalue;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox txtgateway;
+        private System.Windows.Forms.TextBox txtvalue;
         private System.Windows.Forms.Button btnSave;
     }
 }

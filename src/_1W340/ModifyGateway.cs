@@ -24,6 +24,10 @@ namespace _1W340
         /// 运行状态
         /// </summary>
         public bool isrun = false;
+        /// <summary>
+        /// 修改的项目名称 (英文, 中文) 和中文标题
+        /// </summary>
+        protected string name = "gateway", cname = "网关", ctitle = "修改设备网关";
 
         public ModifyGateway()
         {
@@ -36,13 +40,19 @@ namespace _1W340
             this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
             if (!Properties.Settings.Default.Language)
             {
-                this.Text = "修改设备网关";
-                groupBox1.Text = "网关";
+                this.Text = ctitle;
+                groupBox1.Text = cname;
                 label1.Text = "设备IP:";
                 label2.Text = "设备名称:";
-                label3.Text = "当前网关:";
-                label4.Text = "新网关:";
+                label3.Text = "当前" + cname + ":";
+                label4.Text = "新" + cname + ":";
                 btnSave.Text = "保存";
+            }
+            else
+            {
+                groupBox1.Text = char.ToUpper(name[0]) + name.Substring(1);
+                label3.Text = "Current " + name + ":";
+                label4.Text = "New " + name + ":";
             }
             //暂停设备运行
             if (mainForm.btnStop.Enabled)
@@ -70,27 +80,43 @@ namespace _1W340
             {
                 if (device.DeviceName != null) lblDeviceName.Text = device.DeviceName;
                 else lblDeviceName.Text = "";
-                lblgateway.Text = device.Wangguan;
+                lblvalue.Text = GetValue(device);
             }
         }
 
         /// <summary>
-        /// 网关检测
+        /// 设备当前的网关
+        /// </summary>
+        protected virtual string GetValue(DeviceModel device)
+        {
+            return device.Wangguan;
+        }
+
+        /// <summary>
+        /// 写入设备
+        /// </summary>
+        protected virtual bool SetValue(DeviceModel device, string value)
+        {
+            return IpDAL.UpdateDeviceGateway(device, value);
+        }
+
+        /// <summary>
+        /// 输入检测
         /// </summary>
         public bool checkip()
         {
             bool result = false;
-            if (this.txtgateway.Text.Trim() == "")
+            if (this.txtvalue.Text.Trim() == "")
             {
                 result = true;
-                if (Properties.Settings.Default.Language) MessageBox.Show("Please enter the gateway");
-                else MessageBox.Show("请输入网关");
+                if (Properties.Settings.Default.Language) MessageBox.Show("Please enter the " + name);
+                else MessageBox.Show("请输入" + cname);
             }
-            else if (!IPClass.VaildIpv4(this.txtgateway.Text.Trim(), this.txtgateway.Text.Trim()))
+            else if (!IPClass.VaildIpv4(this.txtvalue.Text.Trim(), this.txtvalue.Text.Trim()))
             {
                 result = true;
-                if (Properties.Settings.Default.Language) MessageBox.Show("Please enter the correct gateway");
-                else MessageBox.Show("请输入正确的网关");
+                if (Properties.Settings.Default.Language) MessageBox.Show("Please enter the correct " + name);
+                else MessageBox.Show("请输入正确的" + cname);
             }
             return result;
         }
@@ -107,17 +133,17 @@ namespace _1W340
             if (checkip()) return;
             btnSave.Enabled = false;
             bool isok = true;
-            //和旧网关一样 不修改
-            if (txtgateway.Text.Trim() != device.Wangguan)
+            //和旧值一样 不修改
+            if (txtvalue.Text.Trim() != GetValue(device))
             {
-                isok = IpDAL.UpdateDeviceGateway(device, txtgateway.Text.Trim());
+                isok = SetValue(device, txtvalue.Text.Trim());
                 if (isok)
                 {
                     //设备重启后重新连接并读取配置
                     AddDevice.CkeckSocket(device.Ip);
                     System.Threading.Thread.Sleep(100);
                     IpDAL.getAllVersion(device);
-                    lblgateway.Text = device.Wangguan;
+                    lblvalue.Text = GetValue(device);
                 }
             }
             if (isok)
