@@ -20,12 +20,13 @@ namespace Tests
     /// <summary>Each test gets a fresh HOME, Address.xml, settings and device list, and its own stand-in boxes.</summary>
     public abstract class TestEnv : IDisposable
     {
-        static readonly string home = Path.Combine(Path.GetTempPath(), "1w340-tests-" + Guid.NewGuid().ToString("N"));
+        static readonly string home = Path.Combine(Path.GetTempPath(), "1w340-tests");
         readonly List<Box> boxes = new List<Box>();
         protected MainForm main;
 
         static TestEnv()
         {
+            if (Directory.Exists(home)) Directory.Delete(home, true);
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
             //窗体从 Application.StartupPath 加载 evleno.ico: 这里是测试宿主的文件夹
