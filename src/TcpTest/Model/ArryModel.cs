@@ -24,12 +24,7 @@ namespace TcpTest.Model
         /// </summary>
         public static DeviceModel GetDevice(string ip)
         {
-            foreach (DeviceModel device in devicelist)
-            {
-                if (device.Ip == ip)
-                    return device;
-            }
-            return null;
+            return TcpTest.ADL.IpDAL.GetDeviceModelByIp(ip);
         }
 
         /// <summary>
