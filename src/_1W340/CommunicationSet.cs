@@ -384,7 +384,7 @@ namespace _1W340
         {
             for (int i = 0; i < tools.Count; i++)
             {
-                if (tools[i].Text == oldip)
+                if (tools[i].Name == oldip)
                 {
                     if (device.DeviceName == null) tools[i].Text = newip;
                     else  tools[i].Text = device.DeviceName+"(" + newip+")";

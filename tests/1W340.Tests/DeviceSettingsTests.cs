@@ -32,24 +32,28 @@ namespace Tests
         }
 
         [Fact]
-        public void IpChangeReachesBoxAndAddressXml()
+        public void IpChangeOfNamedDeviceReachesBoxMenusAndAddressXml()
         {
             Main();
             Box box = StartBox("127.0.0.41,B,00-1E-C0-00-00-41,DS18B20=21");
             DeviceModel device = Load("127.0.0.41");
+            device.DeviceName = "Store";
             Show(device);
 
-            //CommunicationSet.button1_Click 的顺序
-            Assert.True(IpDAL.UpdateIp(device, "127.0.0.42"));
-            DBHerpal.sockets.Remove("127.0.0.41");
-            DBHerpal.sockets.Add("127.0.0.42", DBHerpal.GetSocket("127.0.0.42", 5200));
-            IpDAL.getAllVersion(device);
             using (CommunicationSet form = new CommunicationSet())
-                form.UpdateXML(MainForm.xmlurl, device.MAC, "127.0.0.42");
+            {
+                form.mainForm = main;
+                form.Show();
+                form.cboips.SelectedIndex = 0;
+                Field<TextBox>(form, "txtip").Text = "127.0.0.42";
+                Assert.Equal("Successfully modified", Answer(Field<Button>(form, "btnSave").PerformClick));
+            }
 
             Assert.Equal("127.0.0.42", box.Ip);
             Assert.Contains("device ipaddress:127.0.0.42", device.EditionInfo);
             Assert.Equal("127.0.0.42", AddressNode("00-1E-C0-00-00-41").Attributes["IP"].Value);
+            Assert.Equal("Store(127.0.0.42)", main.tsmlogin.DropDownItems["127.0.0.42"].Text);
+            Assert.Equal("Store(127.0.0.42)", main.tsmcurr.DropDownItems["127.0.0.42"].Text);
         }
 
         [Fact]

@@ -124,6 +124,12 @@ namespace Tests
             return text;
         }
 
+        /// <summary>A form's private field (its controls).</summary>
+        protected static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
         public virtual void Dispose()
         {
             foreach (Socket s in DBHerpal.sockets.Values) s.Close();

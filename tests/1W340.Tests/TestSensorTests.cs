@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using _1W340;
 using DeviceStandIn;
@@ -37,11 +36,6 @@ namespace Tests
             Assert.Equal("Please enter a valid value", Answer(Field<Button>(form, "btnCalib").PerformClick));
             Assert.Equal(0, box.Probes[0].Calib);
             form.Close();
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]
