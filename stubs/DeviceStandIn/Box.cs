@@ -1,4 +1,4 @@
-// Stand-in for a networked 1W340 temperature/humidity box (TCP port 5200): one box, its probes and its settings, answering the program's commands (../shared/device-protocol.md).
+// Stand-in for a networked 1W340 temperature/humidity box (TCP port 5200): one box, its probes and its settings. It answers the program's binary commands (readings, relay state, probe lists, calibration, relay linkage, LCD, relay switching) and its text configuration commands (network settings, save, reset), and adds each DS18B20's stored offset to its reading, as the box does.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -467,7 +467,7 @@ namespace DeviceStandIn
         {
             if (p.Kind == "DS18B20")
             {
-                int raw = (int)Math.Round(p.Temp * 16) & 0xFFFF;
+                int raw = (int)Math.Round((p.Temp + ((sbyte)p.Calib >> 4)) * 16) & 0xFFFF;   //设备自己加上 DS18B20 的校准值 (高四位, 整度)
                 d.Add((byte)(raw >> 8));
                 d.Add((byte)raw);
             }

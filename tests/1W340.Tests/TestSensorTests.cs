@@ -46,6 +46,10 @@ namespace Tests
             //BB 81 00 数量, 每个 DS18B20 一个字节 (高四位 +3, -2), FF
             Assert.True(IpDAL.Setxiaozhun(device, new byte[] { 0xBB, 0x81, 0x00, 0x02, 0x30, 0xE0, 0xFF }));
             Assert.Equal(new double[] { 3, -2 }, Calibs(Load("127.0.0.47"), "DS18B20"));
+            //DS18B20 的校准由设备加到读数上
+            string msg = "";
+            IpDAL.GetTem(device, ref msg);
+            Assert.Equal(new double[] { 23, -7 }, device.Tantoulist.FindAll(t => t.TantouType == "DS18B20").ConvertAll(t => t.Tem));
         }
 
         [Fact]
