@@ -1922,7 +1922,7 @@ namespace _1W340
             {
                 if (thread != null)
                 {
-                    if (thread.ThreadState == ThreadState.Stopped)
+                    if (!thread.IsAlive)
                     {
                         //启动线程
                         thread = new Thread(bintem);

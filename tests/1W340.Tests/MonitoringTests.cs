@@ -170,7 +170,9 @@ namespace Tests
         public void RelaySwitchedAndReadBackFromBox()
         {
             Box box = StartBox("127.0.0.27,B,00-1E-C0-00-00-27,DS18B20=20");
-            DeviceModel device = Load("127.0.0.27");
+            Settings.Default.IsOneForm = false;
+            Main();
+            DeviceModel device = Show("127.0.0.27");
             Assert.True(IpDAL.Channljidianstate(device, 1));
             Assert.Equal(1, box.Relay);
             device.InRelayStatus = 0;
@@ -178,6 +180,18 @@ namespace Tests
             Assert.Equal(1, device.InRelayStatus);
             Assert.True(IpDAL.Channljidianstate(device, 0));
             Assert.Equal(0, box.Relay);
+
+            //轮询进行中点击打开: 设备打开, 轮询继续
+            main.RealTempTimer.Interval = 100;
+            main.RealTempTimer.Enabled = true;
+            Assert.True(Pump(() => main.thread != null && main.thread.IsAlive));
+            System.DateTime midpoll = System.DateTime.Now.AddMilliseconds(200);
+            Pump(() => System.DateTime.Now > midpoll);
+            Form form = LogForm.shilist.Find(f => f.Name == "127.0.0.27");
+            Assert.Equal("open succeed", Answer(((RadioButton)form.Controls.Find("open", true)[0]).PerformClick));
+            Assert.Equal(1, box.Relay);
+            box.Set(0, 22);
+            Assert.True(Pump(() => device.Tantoulist[0].Tem == 22));
         }
 
         [Fact]

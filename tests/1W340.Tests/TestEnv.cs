@@ -102,7 +102,7 @@ namespace Tests
             return true;
         }
 
-        /// <summary>Runs act, answering the first message box it shows; returns that box's text (null if none).</summary>
+        /// <summary>Runs act, answering each message box it shows with OK; returns the last one's text (null if none).</summary>
         protected static string Answer(Action act)
         {
             string text = null;
@@ -114,7 +114,7 @@ namespace Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        f.Close();
+                        f.DialogResult = DialogResult.OK;
                         return;
                     }
             };

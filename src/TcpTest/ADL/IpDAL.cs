@@ -1114,6 +1114,8 @@ namespace TcpTest.ADL
                 int length = 0;
                 try
                 {
+                    //丢掉被中断的轮询留下的回复
+                    while (clienttest.Available > 0) clienttest.Receive(recieveover);
                     clienttest.Send(b0, b0.Length, SocketFlags.None);
                     Thread.Sleep(200);
                     length = clienttest.Receive(recieveover);
