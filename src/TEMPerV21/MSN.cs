@@ -6,6 +6,8 @@ using DotMSN;
 using System.Net.Sockets;
 using TcpTest.Model;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace TEMPerV21
 {
@@ -32,6 +34,9 @@ namespace TEMPerV21
           private void StartMSN()
           {
               Thread th = null;
+              string name = "", password = "";
+              //文本框只在界面线程上读取
+              Invoke(new MethodInvoker(delegate { name = MSNname.Text; password = MSNpassword.Text; }));
                   messenger = new Messenger();
 
                   try
@@ -43,9 +48,9 @@ namespace TEMPerV21
                           th = new Thread(LoadTimeTipsFun);
                           th.IsBackground = true;
                           th.Start();
-                          messenger.Connect(MSNname.Text, MSNpassword.Text);
+                          messenger.Connect(name, password);
                           th.Abort();
-                          BeginInvoke(new ShowLoadString(ShowLoadingStringTips), new object[] { MSNname.Text + " is OnLine." });
+                          BeginInvoke(new ShowLoadString(ShowLoadingStringTips), new object[] { name + " is OnLine." });
                           messenger.SynchronizeList();
                          
                       }
@@ -54,10 +59,13 @@ namespace TEMPerV21
                   {
                       BeginInvoke(new ShowLoadString(ShowLoadingStringTips), new object[] { "" });
                       this.BeginInvoke(new ShowOffline(ShowOfflinepic));
-                      if (_1W340.Properties.Settings.Default.Language)
-                          MessageBox.Show("Login failed. Please login again.");
-                      else
-                          MessageBox.Show("登录失败，请重新登录。");
+                      this.BeginInvoke(new MethodInvoker(delegate
+                      {
+                          if (_1W340.Properties.Settings.Default.Language)
+                              MessageBox.Show("Login failed. Please login again.");
+                          else
+                              MessageBox.Show("登录失败，请重新登录。");
+                      }));
                       if (th != null)
                           th.Abort();                     
                   }
@@ -202,7 +210,8 @@ namespace TEMPerV21
               {
                   _1W340.Properties.Settings.Default.MSNAutoLogin = true;
                   _1W340.Properties.Settings.Default.MSNname = MSNname.Text.ToString();
-                  _1W340.Properties.Settings.Default.MSNpassword = MSNpassword.Text.ToString();
+                  //密码按当前用户加密后保存
+                  _1W340.Properties.Settings.Default.MSNpassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(MSNpassword.Text.ToString()), null, DataProtectionScope.CurrentUser));
                   _1W340.Properties.Settings.Default.Save();
               }
               else
@@ -215,7 +224,14 @@ namespace TEMPerV21
           private void msnautologin()
           {
               MSNname.Text = _1W340.Properties.Settings.Default.MSNname;
-              MSNpassword.Text = _1W340.Properties.Settings.Default.MSNpassword;
+              try
+              {
+                  MSNpassword.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(_1W340.Properties.Settings.Default.MSNpassword), null, DataProtectionScope.CurrentUser));
+              }
+              catch (Exception)
+              {
+                  MSNpassword.Text = "";//未保存或无法解密的密码需重新输入
+              }
               checkBox_msnAutoLogin.Checked = _1W340.Properties.Settings.Default.MSNAutoLogin;
               if (_1W340.Properties.Settings.Default.MSNAutoLogin)
               {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TcpTest.ADL;
 using TcpTest.Model;
 using TEMPerV21;
+using _1W340.Properties;
 using Xunit;
 
 namespace Tests
@@ -74,6 +75,24 @@ namespace Tests
             Assert.Equal("view realtime temperature please send  1 ", answers.ReadLine());
             says.WriteLine("1");
             Assert.Equal("Can't find divice or not begin to read temperature,please check device.", answers.ReadLine());
+        }
+
+        [Fact]
+        public void AutoLoginKeepsThePasswordOnlyEncrypted()
+        {
+            msn = new MSN();
+            IntPtr h = msn.Handle;
+            msn.Controls.Find("MSNname", true)[0].Text = "owner@example.com";
+            msn.Controls.Find("MSNpassword", true)[0].Text = "secret123";
+            CheckBox auto = (CheckBox)msn.Controls.Find("checkBox_msnAutoLogin", true)[0];
+            auto.Checked = true;
+            typeof(MSN).GetMethod("checkBox_msnAutoLogin_CheckedChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(msn, new object[] { auto, EventArgs.Empty });
+            Assert.DoesNotContain("secret123", Settings.Default.MSNpassword);
+            Settings.Default.MSNAutoLogin = false;   //只读回密码，不登录
+            MSN again = new MSN();
+            typeof(MSN).GetMethod("msnautologin", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(again, null);
+            Assert.Equal("secret123", again.Controls.Find("MSNpassword", true)[0].Text);
+            again.Dispose();
         }
 
         public override void Dispose()
