@@ -22,10 +22,10 @@ namespace _1W340
         [DllImport("wininet", EntryPoint = "InternetGetConnectedState")]
         private extern static bool InternetGetConnectedState(out int connectionDescription, int reservedValue);
 
-        [DllImport("coredll.dll", EntryPoint = "FindWindow", CharSet = CharSet.Auto)]
+        [DllImport("user32.dll", EntryPoint = "FindWindow", CharSet = CharSet.Auto)]
         private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
-        [DllImport("coredll.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto)]
+        [DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto)]
         public static extern int PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
         public const int WM_CLOSE = 0x0010;
 
@@ -187,7 +187,7 @@ namespace _1W340
                             {
                                 shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                                     + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
-                                if (tantou.TantouType == "SH10")
+                                if (tantou.TantouType == "SH10" && tantou.Hum != null)
                                 {
                                     shengmsg += "Hum:" + tantou.Hum.Value.ToString("F2")
                                         + "\tMaxHum:" + tantou.Maxhum.ToString("F2")
@@ -207,7 +207,7 @@ namespace _1W340
                             {
                                 shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                                     + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
-                                if (tantou.TantouType == "SH10")
+                                if (tantou.TantouType == "SH10" && tantou.Hum != null)
                                 {
                                     shengmsg += "Hum:" + tantou.Hum.Value.ToString("F2")
                                         + "\tMaxHum:" + tantou.Maxhum.ToString("F2")
@@ -254,7 +254,7 @@ namespace _1W340
                         {
                             shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                             + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
-                            if (tantou.TantouType == "SH10")
+                            if (tantou.TantouType == "SH10" && tantou.Hum != null)
                             {
                                 shengmsg += "Hum:" + tantou.Hum.Value.ToString("F2")
                                         + "\tMaxHum:" + tantou.Maxhum.ToString("F2")
@@ -272,7 +272,7 @@ namespace _1W340
                         {
                             shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                             + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
-                            if (tantou.TantouType == "SH10")
+                            if (tantou.TantouType == "SH10" && tantou.Hum != null)
                             {
                                 shengmsg += "Hum:" + tantou.Hum.Value.ToString("F2")
                                         + "\tMaxHum:" + tantou.Maxhum.ToString("F2")
@@ -630,6 +630,7 @@ namespace _1W340
             }
             catch (Exception ex)
             {
+                setvalue(device.Ip, ex.Message);
             }
         }
 
@@ -1963,7 +1964,7 @@ namespace _1W340
                                 device.InPutStatus = 1;
                             }
                         }
-                        else if (ts.Tem >= chi && ts.Tem < pao || (ts.Tem < chi))
+                        else if (ts.Tem < chi)
                         {
                             if (device.InRelayStatus == 1)
                             {
@@ -2002,7 +2003,7 @@ namespace _1W340
                     {
                         if (Properties.Settings.Default.IsOneForm)
                         {
-                            SetDeviceoffText(device);
+                            this.Invoke(new Action<DeviceModel>(SetDeviceoffText), device);
                         }
                     }
                     //设置通讯文本
@@ -2025,12 +2026,12 @@ namespace _1W340
                         {
                             if (Properties.Settings.Default.IsOneForm)
                             {
-                                ReadTempChangColor(device);
+                                this.Invoke(new Action<DeviceModel>(ReadTempChangColor), device);
                             }
                         
                             //实时显示温度
                             if (Properties.Settings.Default.IsOneForm)
-                                BindRealTemp(device);
+                                this.Invoke(new Action<DeviceModel>(BindRealTemp), device);
                             else
                                 NewBindShi(device);
                         }
@@ -2297,6 +2298,13 @@ namespace _1W340
                                 for (int ii=0;ii<Curve.SeriesCount;ii++)
                                 {
                                     Curve.Series(ii).Clear();
+                                }
+                                if (CurveHum != null)
+                                {
+                                    for (int ii = 0; ii < CurveHum.SeriesCount; ii++)
+                                    {
+                                        CurveHum.Series(ii).Clear();
+                                    }
                                 }
                                 bl = true;
                             }
@@ -3301,13 +3309,13 @@ namespace _1W340
                     MessageBox.Show("系统错误！修改失败");
                 else MessageBox.Show("System Error! Modification failed");
                 e.CancelEdit = true;
-                if (device != null)
+                if (device != null && probe == null)
                 {
                     device.DeviceName = e.Node.Text;
                 }
                 if (probe != null)
                 {
-                    probe.Tantouname = e.Node.Text;
+                    probe.ProbeUserName = e.Node.Text;
                 }
             }
         }
@@ -3841,7 +3849,7 @@ namespace _1W340
             List<string> key = new List<string>();
             foreach (string k in ArryModel.gvrows.Keys)
             {
-                if (k.Contains(ip))
+                if (k.Split(':')[0] == ip)
                 {
                     key.Add(k);
                     string newkey = k.Replace(ip, newip);

@@ -139,6 +139,7 @@ namespace _1W340.ADL
             node.ContextMenuStrip = mainform.cmsTreeView;
             foreach (TantouModel tantou in device.Tantoulist)
             {
+                if (tantou == null) { continue; }
                 if (tantou.ProbeUserName == null) node.Nodes.Add(tantou.TantouId, tantou.Tantouname).ContextMenuStrip = mainform.cmsProbeedit;
                 else node.Nodes.Add(tantou.TantouId, tantou.ProbeUserName).ContextMenuStrip = mainform.cmsProbeedit;
             }
@@ -321,15 +322,20 @@ namespace _1W340.ADL
                 foreach (DeviceModel device in ArryModel.devicelist)
                 {
                     xmlelement2 = xmldocument.CreateElement("address");
-                    xmlelement2.SetAttribute("value", device.Ip);
+                    xmlelement2.SetAttribute("value", device.MAC == null ? device.Ip : device.MAC);
+                    xmlelement2.SetAttribute("IP", device.Ip);
+                    xmlelement2.SetAttribute("DeviceName", device.DeviceName == null ? "" : device.DeviceName);
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
                         if (tantou != null)
                         {
 
                             xmlelement3 = xmldocument.CreateElement("Probe");
-                            xmlelement3.SetAttribute("value", tantou.TantouId);
-                            xmlelement3.InnerText = tantou.AlarmValue.ToString();
+                            xmlelement3.SetAttribute("value", (tantou.TantouType == "FM75" ? "F" : tantou.TantouType == "SH10" ? "S" : tantou.TantouType == "Max6675" ? "M" : "") + tantou.TantouId);
+                            xmlelement3.SetAttribute("HumiLowerlimit", tantou.HumiLowerlimit.ToString());
+                            xmlelement3.SetAttribute("HumiUpperlimit", tantou.HumiUpperlimit.ToString());
+                            xmlelement3.SetAttribute("ProbeName", tantou.ProbeUserName == null ? "" : tantou.ProbeUserName);
+                            xmlelement3.InnerText = (tantou.AlarmValue == null ? " " : tantou.AlarmValue.ToString()) + "," + (tantou.DelayValue == null ? " " : tantou.DelayValue.ToString());
                             xmlelement2.AppendChild(xmlelement3);
                         }
 
@@ -382,7 +388,7 @@ namespace _1W340.ADL
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
                         TantouModel itantou = tantou as TantouModel; //测温探头
-                        if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10")
+                        if (itantou != null && (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675"))
                         {
                             bool isexist = false;
                             foreach (XmlNode xmlnode1 in xmlnode.ChildNodes)
@@ -432,7 +438,7 @@ namespace _1W340.ADL
                                         xmlnode1.Attributes["HumiUpperlimit"].Value = itantou.HumiUpperlimit.ToString();
                                     if (itantou.HumiLowerlimit != null)
                                         xmlnode1.Attributes["HumiLowerlimit"].Value = itantou.HumiLowerlimit.ToString();
-                                    if (itantou.Tantouname != null)
+                                    if (itantou.ProbeUserName != null)
                                         xmlnode1.Attributes["ProbeName"].Value = itantou.ProbeUserName;
                                     isexist = true;
                                 }
@@ -474,7 +480,7 @@ namespace _1W340.ADL
                                     alarmValue += " ";
                                 }
                                 xmlelement3.InnerText = alarmValue;
-                                if (itantou.Tantouname != null)
+                                if (itantou.ProbeUserName != null)
                                     xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
                                 else
                                     xmlelement3.SetAttribute("ProbeName", "");
@@ -500,7 +506,7 @@ namespace _1W340.ADL
                         TantouModel itantou = tantou as TantouModel; //测温探头
                         if (itantou != null)
                         {
-                            if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10")
+                            if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675")
                             {
                                 xmlelement3 = xmldocument.CreateElement("Probe");
 
@@ -540,7 +546,7 @@ namespace _1W340.ADL
                                 }
                                 xmlelement3.InnerText = alarmValue;
 
-                                if (itantou.Tantouname != null)
+                                if (itantou.ProbeUserName != null)
                                     xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
                                 else
                                     xmlelement3.SetAttribute("ProbeName", "");
