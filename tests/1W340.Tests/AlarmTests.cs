@@ -54,6 +54,9 @@ namespace Tests
             Assert.Contains("ProbeName:B1\tTemp:10.00C", msg);
             Assert.DoesNotContain("ProbeName:B2", msg);
             Assert.Contains("ProbeName:H0\tTemp:20.00C", msg);
+            //SH10 的湿度读数超出 (≥100): 还没有湿度值
+            msg = main.sendmsg(Read("127.0.0.37,D,00-1E-C0-00-00-37,SH10=30/101"));
+            Assert.Contains("ProbeName:H0\tTemp:30.00C", msg);
         }
 
         [Fact]

@@ -35,10 +35,13 @@ namespace Tests
         public void IpChangeOfNamedDeviceReachesBoxMenusAndAddressXml()
         {
             Main();
-            Box box = StartBox("127.0.0.41,B,00-1E-C0-00-00-41,DS18B20=21");
-            DeviceModel device = Load("127.0.0.41");
+            Box box = StartBox("127.0.0.4,B,00-1E-C0-00-00-41,DS18B20=21");
+            StartBox("127.0.0.47,B,00-1E-C0-00-00-47,DS18B20=22");   //其 IP 以 127.0.0.4 开头
+            DeviceModel device = Load("127.0.0.4");
+            DeviceModel other = Load("127.0.0.47");
             device.DeviceName = "Store";
             Show(device);
+            Show(other);
 
             using (CommunicationSet form = new CommunicationSet())
             {
@@ -54,6 +57,8 @@ namespace Tests
             Assert.Equal("127.0.0.42", AddressNode("00-1E-C0-00-00-41").Attributes["IP"].Value);
             Assert.Equal("Store(127.0.0.42)", main.tsmlogin.DropDownItems["127.0.0.42"].Text);
             Assert.Equal("Store(127.0.0.42)", main.tsmcurr.DropDownItems["127.0.0.42"].Text);
+            Assert.Equal("127.0.0.47", ArryModel.gvrows["127.0.0.47:B0"].Cells[1].Value);
+            Assert.Equal("127.0.0.42", ArryModel.gvrows["127.0.0.42:B0"].Cells[1].Value);
         }
 
         [Fact]

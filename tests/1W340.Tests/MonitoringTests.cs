@@ -50,7 +50,14 @@ namespace Tests
             main.bintem();
             box.Set(0, 22);
             box.Set(1, 25, 55);
-            main.bintem();
+            //第二次轮询在轮询线程中 (RealTempTimer_Tick): 表格只在界面线程中修改
+            int ui = System.Threading.Thread.CurrentThread.ManagedThreadId;
+            bool offThread = false;
+            main.gvtest.rowUnitView1.CellValueChanged += delegate { offThread |= System.Threading.Thread.CurrentThread.ManagedThreadId != ui; };
+            System.Threading.Thread poll = new System.Threading.Thread(main.bintem);
+            poll.Start();
+            Assert.True(Pump(() => !poll.IsAlive));
+            Assert.False(offThread);
 
             Assert.Equal(new[] { "22.00C", "22.00C", "20.00C", "21.00C" },
                 new[] { Cell("127.0.0.24:B0", 3), Cell("127.0.0.24:B0", 4), Cell("127.0.0.24:B0", 5), Cell("127.0.0.24:B0", 6) });
@@ -208,6 +215,10 @@ namespace Tests
             main.getRelayInfo(device);
             Assert.Equal(0, box.Relay);
             box.Set(0, 25);
+            IpDAL.GetTem(device, ref msg);
+            main.getRelayInfo(device);
+            Assert.Equal(1, box.Relay);
+            box.Set(0, 22);             //回差之内: 继电器保持打开
             IpDAL.GetTem(device, ref msg);
             main.getRelayInfo(device);
             Assert.Equal(1, box.Relay);

@@ -82,8 +82,11 @@ namespace Tests
         {
             Main();
             StartBox("127.0.0.42,D,00-1E-C0-00-00-42,DS18B20=20,SH10=24/45");
+            StartBox("127.0.0.43,E,00-1E-C0-00-00-43,Max6675=300");
             DeviceModel device = Load("127.0.0.42");
+            DeviceModel max = Load("127.0.0.43");
             Show(device);
+            Assert.Contains("value=\"M0\"", System.IO.File.ReadAllText(MainForm.xmlurl));
 
             //Setting.button2_Click 的步骤 (到提示框之前)
             TantouModel probe = IpDAL.GetProtByName("H0", "127.0.0.42");
@@ -91,6 +94,7 @@ namespace Tests
             probe.DelayValue = 25;
             probe.HumiLowerlimit = 20;
             probe.HumiUpperlimit = 80;
+            max.Tantoulist[0].AlarmValue = 400;
             Assert.True(XMLOperating.changnode(MainForm.xmlurl));
 
             XmlDocument doc = new XmlDocument();
@@ -103,6 +107,22 @@ namespace Tests
             Assert.Equal(20, back.HumiLowerlimit);
             Assert.Equal(80, back.HumiUpperlimit);
             Assert.Null(loaded.Tantoulist.Find(t => t.Tantouname == "B0").AlarmValue);
+            DeviceModel loadedMax = Load("127.0.0.43");
+            XMLOperating.LoadXMLDeviceInfo(loadedMax, doc.GetElementsByTagName("address")[1]);
+            Assert.Equal(400, loadedMax.Tantoulist[0].AlarmValue);
+
+            //CreateNode 重写配置文件后, changnode 按 MAC 找到设备并修改
+            ArryModel.devicelist.Remove(loaded);
+            ArryModel.devicelist.Remove(loadedMax);
+            probe.AlarmValue = 31;
+            Assert.True(XMLOperating.CreateNode(MainForm.xmlurl));
+            probe.DelayValue = 24;
+            Assert.True(XMLOperating.changnode(MainForm.xmlurl));
+            doc.Load(MainForm.xmlurl);
+            Assert.Equal(2, doc.GetElementsByTagName("address").Count);
+            XMLOperating.LoadXMLDeviceInfo(loaded, doc.GetElementsByTagName("address")[0]);
+            Assert.Equal(31, back.AlarmValue);
+            Assert.Equal(24, back.DelayValue);
         }
 
         [Fact]
