@@ -91,11 +91,12 @@ namespace _1W340
             String[] IPStartArray = strIPStart.Split('.');
             string strIPEnd = tBIPEnd.Trim();
             String[] IPEndArray = strIPEnd.Split('.');
-            int IP1 = int.Parse(IPEndArray[0]) - int.Parse(IPStartArray[0]) == 0 ? 1 : int.Parse(IPEndArray[0]) - int.Parse(IPStartArray[0]);
-            int IP2 = int.Parse(IPEndArray[1]) - int.Parse(IPStartArray[1]) == 0 ? 1 : int.Parse(IPEndArray[1]) - int.Parse(IPStartArray[1]);
-            int IP3 = int.Parse(IPEndArray[2]) - int.Parse(IPStartArray[2]) == 0 ? 1 : int.Parse(IPEndArray[2]) - int.Parse(IPStartArray[2]);
-            int IP4 = int.Parse(IPEndArray[3]) - int.Parse(IPStartArray[3]) == 0 ? 1 : int.Parse(IPEndArray[3]) - int.Parse(IPStartArray[3]);
-            sumIP = IP1 * IP2 * IP3 * IP4;
+            int IP1 = int.Parse(IPEndArray[0]) - int.Parse(IPStartArray[0]);
+            int IP2 = int.Parse(IPEndArray[1]) - int.Parse(IPStartArray[1]);
+            int IP3 = int.Parse(IPEndArray[2]) - int.Parse(IPStartArray[2]);
+            int IP4 = int.Parse(IPEndArray[3]) - int.Parse(IPStartArray[3]);
+            //开始IP到结束IP之间的地址数(跨网段时按整个IP计算)
+            sumIP = ((IP1 * 256 + IP2) * 256 + IP3) * 256 + IP4;
             return sumIP;
         }
 
@@ -205,6 +206,10 @@ namespace _1W340
             {
 
                 if (Properties.Settings.Default.Language)
+                {
+                    MessageBox.Show("Probe read error!");
+                }
+                else
                 {
                     MessageBox.Show("探头读取出错!");
                 }
@@ -585,17 +590,16 @@ namespace _1W340
             for (int a1 = oneIP1; a1 <= twoIP1; a1++)
             {
                 
-                for (int a2 = oneIP2; a2 <= twoIP2; a2++)
+                //跨网段时中间网段取0-255
+                for (int a2 = a1 == oneIP1 ? oneIP2 : 0; a2 <= (a1 == twoIP1 ? twoIP2 : 255); a2++)
                 {
-                    for (int a3 = oneIP3; a3 <= twoIP3; a3++)
+                    for (int a3 = a1 == oneIP1 && a2 == oneIP2 ? oneIP3 : 0; a3 <= (a1 == twoIP1 && a2 == twoIP2 ? twoIP3 : 255); a3++)
                     {
-                        for (int a4 = oneIP4; a4 <= twoIP4; a4++)
+                        for (int a4 = a1 == oneIP1 && a2 == oneIP2 && a3 == oneIP3 ? oneIP4 : 0; a4 <= (a1 == twoIP1 && a2 == twoIP2 && a3 == twoIP3 ? twoIP4 : 255); a4++)
                         {
                            if (i == 1)
                             {
                               
-                                    done = new ManualResetEvent(false);
-
                                     done.WaitOne();
                             }
 
@@ -635,6 +639,10 @@ namespace _1W340
 
                                     this.Invoke(fm, device);
                                     
+                                }
+                                else
+                                {
+                                    socket.Close();
                                 }
                             }
                             catch (Exception)
@@ -686,6 +694,7 @@ namespace _1W340
             {
                 object lock1 = new object();
                 thread.Abort();
+                i = 0;
                 button2.Visible = false;
                 button1.Visible = true;
 
@@ -707,6 +716,7 @@ namespace _1W340
         {
             lock (this)
             {
+                done = new ManualResetEvent(false);
                 i = 1;
             }
             if (ArryModel.devicelist.Count > 0)

@@ -36,6 +36,27 @@ namespace Tests
             Assert.Equal(24.3, device.Tantoulist[0].Tem, 1);
             Assert.Equal(23.5, device.Tantoulist[1].Tem);
             Assert.Equal(-5.25, device.Tantoulist[2].Tem);
+
+            //搜索窗口: 跨网段的范围, 然后暂停, 停止, 再搜索
+            StartBox("127.0.1.1,B,00-1E-C0-00-00-24,DS18B20=20");
+            SelectDevice search = new SelectDevice();
+            search.mianForm = Main();
+            search.Show();
+            Field<TextBox>(search, "txtbeginSearchIP").Text = "127.0.0.250";
+            Field<TextBox>(search, "txtendSearchIP").Text = "127.0.1.2";
+            Button start = Field<Button>(search, "button1");
+            start.PerformClick();
+            Assert.True(Pump(() => start.Enabled));
+            Assert.Equal("127.0.1.1", Assert.Single(ArryModel.devicelist).Ip);
+            search.Visible = true;
+            start.PerformClick();
+            Field<Button>(search, "button3").PerformClick();
+            Field<Button>(search, "button2").PerformClick();
+            start.PerformClick();
+            Assert.True(Pump(() => start.Enabled));
+            Assert.Equal("127.0.1.1", Assert.Single(ArryModel.devicelist).Ip);
+            main.RealTempTimer.Enabled = false;
+            search.Dispose();
         }
 
         [Fact]
