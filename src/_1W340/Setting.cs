@@ -330,9 +330,15 @@ namespace _1W340
                 {
                     double tem = Convert.ToDouble(Settings.Default.TemAlerting);
                     tem = tem * 1.8 + 32;
+                    maskedTextBox1.Text = tem.ToString();
+                }
+                catch(Exception ex)
+                {
+                }
+                try
+                {
                     double tem2 = Convert.ToDouble(Settings.Default.Emaildelaying);
                     tem2 = tem2 * 1.8 + 32;
-                    maskedTextBox1.Text = tem.ToString();
                     txtdelayAll.Text = tem2.ToString();
                 }
                 catch(Exception ex)
@@ -495,6 +501,13 @@ namespace _1W340
             if (checkemailvalu(txtprotvalue) && checkemailvalu(txtdelay) && checkemailvalu(txtHumiLowerlimit) && checkemailvalu(txtHumiUpperlimit))
             {
                 TantouModel tm = IpDAL.GetProtByName(cboportnames.Text, cboips.Text);
+                if (tm == null)
+                {
+                    if (!Settings.Default.Language)
+                        MessageBox.Show("设置失败！");
+                    else MessageBox.Show("Setting failure!");
+                    return;
+                }
                 try
                 {
                     double protvalue = Convert.ToDouble(txtprotvalue.Text.Trim());
@@ -529,7 +542,7 @@ namespace _1W340
                 }
                 catch (Exception)
                 {
-
+                    tm.HumiLowerlimit = null;
                 }
                 try
                 {
@@ -538,6 +551,7 @@ namespace _1W340
                 }
                 catch (Exception)
                 {
+                    tm.HumiUpperlimit = null;
                 }
                 bool isTrue = XMLOperating.changnode(MainForm.xmlurl);
 
@@ -580,6 +594,7 @@ namespace _1W340
                 else
                 {
                     button2.Enabled = false;
+                    return;
                 }
                 if (tm.AlarmValue == null && tm.DelayValue == null)
                 {
@@ -602,6 +617,7 @@ namespace _1W340
                         }
                         catch (Exception ex)
                         {
+                            txtprotvalue.Text = "";
                         }
                         try
                         {
@@ -610,6 +626,7 @@ namespace _1W340
                         }
                         catch (Exception ex)
                         {
+                            txtdelay.Text = "";
                         }
                     }
                 }
@@ -630,6 +647,7 @@ namespace _1W340
                 else
                 {
                     button2.Enabled = false;
+                    return;
                 }
 
                 if (tm.HumiUpperlimit == null)
@@ -672,6 +690,7 @@ namespace _1W340
                         }
                         catch (Exception ex)
                         {
+                            txtprotvalue.Text = "";
                         }
                         try
                         {
@@ -680,6 +699,7 @@ namespace _1W340
                         }
                         catch (Exception ex)
                         {
+                            txtdelay.Text = "";
                         }
                     }
                 }

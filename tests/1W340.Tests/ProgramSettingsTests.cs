@@ -3,6 +3,7 @@ using System.Xml;
 using _1W340;
 using _1W340.ADL;
 using _1W340.Properties;
+using DeviceStandIn;
 using TcpTest.ADL;
 using TcpTest.Model;
 using Xunit;
@@ -53,8 +54,10 @@ namespace Tests
         public void UnitSwitchConvertsTheShownThresholds()
         {
             Main();
-            StartBox("127.0.0.41,B,00-1E-C0-00-00-41,DS18B20=21");
-            Load("127.0.0.41").Tantoulist[0].AlarmValue = 30;
+            StartBox("127.0.0.41,B,00-1E-C0-00-00-41,DS18B20=21,DS18B20=22");
+            DeviceModel device = Load("127.0.0.41");
+            device.Tantoulist[0].AlarmValue = 30;
+            device.Tantoulist[1].DelayValue = 20;
             Settings.Default.TemAlerting = "30";
             Settings.Default.Emaildelaying = "20";
             Setting setting = new Setting();
@@ -69,6 +72,14 @@ namespace Tests
             Assert.Equal("68", Find<TextBox>(setting, "txtdelayAll").Text);
             Assert.Equal("86", Find<TextBox>(setting, "txtprotvalue").Text);
             Assert.Equal("F", Find<Label>(setting, "lblprobeunit").Text);
+            //没有报警值, 有迟滞值的探头: 报警值框为空
+            Find<ComboBox>(setting, "cboportnames").SelectedIndex = 1;
+            Assert.Equal("", Find<TextBox>(setting, "txtprotvalue").Text);
+            Assert.Equal("68", Find<TextBox>(setting, "txtdelay").Text);
+            Find<TextBox>(setting, "txtprotvalue").Text = "86";
+            setting.changportvalue();
+            Assert.Equal("", Find<TextBox>(setting, "txtprotvalue").Text);
+            Find<ComboBox>(setting, "cboportnames").SelectedIndex = 0;
 
             Find<RadioButton>(setting, "rbUnits2").Checked = true;
             Assert.True(Settings.Default.Units);
@@ -81,7 +92,7 @@ namespace Tests
         public void ProbeThresholdsReachAddressXml()
         {
             Main();
-            StartBox("127.0.0.42,D,00-1E-C0-00-00-42,DS18B20=20,SH10=24/45");
+            Box box = StartBox("127.0.0.42,D,00-1E-C0-00-00-42,DS18B20=20,SH10=24/45");
             StartBox("127.0.0.43,E,00-1E-C0-00-00-43,Max6675=300");
             DeviceModel device = Load("127.0.0.42");
             DeviceModel max = Load("127.0.0.43");
@@ -123,6 +134,22 @@ namespace Tests
             XMLOperating.LoadXMLDeviceInfo(loaded, doc.GetElementsByTagName("address")[0]);
             Assert.Equal(31, back.AlarmValue);
             Assert.Equal(24, back.DelayValue);
+
+            //设置窗口选了H0后, 再次搜索时设备上已没有SH10探头
+            Setting setting = new Setting();
+            setting.mianform = main;
+            Open(setting);
+            Find<ComboBox>(setting, "cboips").SelectedIndex = 0;
+            box.Stop();
+            StartBox("127.0.0.42,D,00-1E-C0-00-00-42,DS18B20=20");
+            ArryModel.devicelist.Clear();
+            Load("127.0.0.42");
+            Assert.Equal("Setting failure!", Answer(Find<Button>(setting, "button2").PerformClick));
+            Find<ComboBox>(setting, "cboportnames").SelectedIndex = 1;
+            Find<ComboBox>(setting, "cboportnames").SelectedIndex = 0;
+            Assert.False(Find<Button>(setting, "button2").Enabled);
+            setting.changportvalue();
+            setting.Close();
         }
 
         [Fact]
