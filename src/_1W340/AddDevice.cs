@@ -32,6 +32,8 @@ namespace _1W340
         public static bool CkeckSocket(string ip)
         {
             Socket socket = DBHerpal.GetSocket(ip, 5200);
+            Socket old;
+            if (DBHerpal.sockets.TryGetValue(ip, out old)) old.Close();
             DBHerpal.sockets[ip] = socket;
             return socket.Connected;
         }

@@ -238,6 +238,8 @@ namespace _1W340
                         #region 修改各个窗口的IP
                         try
                         {
+                            System.Net.Sockets.Socket old;
+                            if (TcpTest.ADL.DBHerpal.sockets.TryGetValue(cboips.Text.Trim(), out old)) old.Close();
                             TcpTest.ADL.DBHerpal.sockets.Remove(cboips.Text.Trim());
                             //初始化socket
                             System.Net.Sockets.Socket so = TcpTest.ADL.DBHerpal.GetSocket(txtip.Text, 5200);

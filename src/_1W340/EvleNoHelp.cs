@@ -5,7 +5,7 @@ namespace _1W340
 {
     public class EvleNoHelp
     {
-        public static string re = @"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+        public static string re = @"^\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
         public bool validAtSym(string email)
         {
             if (email.Contains("@") && email.IndexOf('@') == email.LastIndexOf('@'))
