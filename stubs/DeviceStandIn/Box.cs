@@ -418,9 +418,9 @@ namespace DeviceStandIn
                 Array.Copy(cmd, 4, Linkage, 0, 6);
             else if (sub == 0x07 && cmd.Length == 6)
                 Lcd = cmd[4];   //BB 81 07 01 LL FF: LCD
-            else if ((sub == 0x05 || sub == 0x07) && cmd.Length >= 7)
+            else if ((sub == 0x05 && Type != "E" || sub == 0x07 && Type == "E") && cmd.Length >= 7)
             {
-                //BB 81 05/07 NN II CC FF: FM75 (NN=2 为第2组) 或 Max6675 校准, II = 通道位
+                //BB 81 05 NN II CC FF: FM75 (NN=2 为第2组) 校准, BB 81 07 ...: Max6675 校准 (E), 如 82 05 / 82 07 读; II = 通道位
                 string kind = Type == "E" ? "Max6675" : "FM75";
                 int group = Type != "E" && cmd[3] == 2 ? 2 : 1;
                 foreach (Probe p in Ordered(kind))

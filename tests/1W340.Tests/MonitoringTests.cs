@@ -93,15 +93,23 @@ namespace Tests
         public void StoppedBoxShowsNetworkMessageAndComesBack()
         {
             Box box = StartBox("127.0.0.25,B,00-1E-C0-00-00-25,DS18B20=20");
+            Box max = StartBox("127.0.0.28,E,00-1E-C0-00-00-28,Max6675=100");
             Main();
             Show("127.0.0.25");
+            Show("127.0.0.28");
             box.Stop();
+            max.Stop();
             main.bintem();
             Assert.Contains("127.0.0.25:Network connection fails", main.tbxmessage.Text);
+            main.bintem();
+            Assert.Contains("127.0.0.28:Network connection fails", main.tbxmessage.Text);
             Assert.Equal("off line", Cell("127.0.0.25:B0", 3));
             box.Start();
+            max.Start();
+            main.bintem();
             main.bintem();
             Assert.Equal("20.00C", Cell("127.0.0.25:B0", 3));
+            Assert.Equal("100.00C", Cell("127.0.0.28:M0", 3));
         }
 
         [Fact]
@@ -171,6 +179,12 @@ namespace Tests
             Assert.Equal("NO,time,B0,", next[3]);
             Assert.StartsWith("3,", next[4]);
             Assert.Contains("127.0.0.26-1.csv", main.tbxmessage.Text);
+
+            //一行里有空值: 写这行失败, 文件不再被占着
+            CSVDemo.WriteTxt(device, new object[] { 4, "t", null }, LogGrid("127.0.0.26"), main);
+            main.BindLog(device);
+            next = File.ReadAllLines(Path.Combine(Settings.Default.FilePath, "127.0.0.26-1.csv"));
+            Assert.StartsWith("4,", next[next.Length - 1]);
         }
 
         [Fact]
@@ -185,6 +199,8 @@ namespace Tests
             device.InRelayStatus = 0;
             IpDAL.GetDeviceState(device);
             Assert.Equal(1, device.InRelayStatus);
+            Assert.True(IpDAL.Channljidianstate(device, 12));  //继电器位 2 和 3
+            Assert.Equal(12, box.Relay);
             Assert.True(IpDAL.Channljidianstate(device, 0));
             Assert.Equal(0, box.Relay);
 
@@ -231,8 +247,10 @@ namespace Tests
         [Fact]
         public void DecodesFm75NegativeAndSh10HumidityOnFirstPoll()
         {
-            StartBox("127.0.0.25,A,00-1E-C0-00-00-25,FM75=-0.5,SH10=5/80");
+            Box box = StartBox("127.0.0.25,A,00-1E-C0-00-00-25,FM75=-0.5,SH10=5/80");
             DeviceModel device = Load("127.0.0.25");
+            //载入后又接上一个 FM75: 回复比程序知道的多一个
+            box.Probes.Add(Box.Parse("127.0.0.25,A,00-1E-C0-00-00-25,FM75=-0.5,FM75=30").Probes[1]);
             string msg = "";
             IpDAL.GetTem(device, ref msg);
             TantouModel fm = device.Tantoulist.Find(p => p.TantouType == "FM75");

@@ -70,7 +70,7 @@ namespace Tests
         [Fact]
         public void SH10CalibrationReadBackAlsoBesideFM75()
         {
-            StartBox(D);
+            Box box = StartBox(D);
             StartBox("127.0.0.48,A,00-1E-C0-00-00-48,FM75=20,SH10=22/40");
             foreach (string ip in new[] { "127.0.0.47", "127.0.0.48" })
             {
@@ -81,12 +81,19 @@ namespace Tests
                 Assert.Equal(-1.25, sh10.HumCalib);
             }
             Assert.Equal(new double[] { 0 }, Calibs(Load("127.0.0.48"), "FM75"));
+
+            //设备断开 (轮询已发现) 后设置失败
+            DeviceModel device = Load("127.0.0.47");
+            box.Stop();
+            string msg = "";
+            IpDAL.GetTem(device, ref msg);
+            Assert.False(IpDAL.SetSH10Calib(device, 1, 0, 8, 236));
         }
 
         [Fact]
         public void RelayLinkageReadBackAndCleared()
         {
-            StartBox(D);
+            Box box = StartBox(D);
             DeviceModel device = Load("127.0.0.47");
             int b0 = device.Tantoulist.FindIndex(t => t.Tantouname == "B0");
             Assert.True(IpDAL.SetRelayInfo(device, 0, b0, 30, 28));
@@ -97,6 +104,12 @@ namespace Tests
 
             Assert.True(IpDAL.RelayClear(device));
             Assert.Null(Load("127.0.0.47").Kongzhitantou);
+
+            //设备断开时设置失败
+            box.Stop();
+            bool ok = true;
+            Answer(() => ok = IpDAL.SetRelayInfo(device, 0, b0, 35, 33));
+            Assert.False(ok);
         }
 
         [Fact]
@@ -114,6 +127,7 @@ namespace Tests
                 new object[] { d, 3, "H0", -10.0, -12.5 },
                 new object[] { b, 2, "F0-1", 30.0, 28.0 },
                 new object[] { b, 2, "F0-1", -5.0, -10.0 },
+                new object[] { b, 2, "F0-1", 30.5, -10.25 },
             };
             foreach (object[] c in cases)
             {

@@ -12,17 +12,17 @@ namespace TcpTest.ADL
         public static Dictionary<string, bool> dicip = new Dictionary<string, bool>();
         public static void WriteTxt(DeviceModel device, object[] text, DataGridView gv, _1W340.MainForm mainForm)
         {
+            StreamWriter writer = null;
+            FileStream file = null;
             try
             {
                 //保存副本  防止异常
-                object[] savetext = new object[text.Length];
-                text.CopyTo(savetext, 0);
+                object[] savetext = new object[text == null ? 0 : text.Length];
+                if (text != null) text.CopyTo(savetext, 0);
                 
                 string path = _1W340.Properties.Settings.Default.FilePath;
                 string filePath = Path.Combine(path, device.Ip + ".csv");
-                StreamWriter writer = null;
                 StreamReader reader = null;
-                FileStream file = null;
                 //判断大小
                 int lines = 0;
                 int maxfile = _1W340.Properties.Settings.Default.MaxFileNum;
@@ -193,6 +193,17 @@ namespace TcpTest.ADL
             }
             catch (Exception ex)
             {
+                //关闭流, 否则文件一直被占用
+                try
+                {
+                    if (writer != null)
+                        writer.Close();
+                    if (file != null)
+                        file.Close();
+                }
+                catch (Exception)
+                {
+                }
                 string message="";
                 if (device.DeviceName == null) {message = device.Ip + ".CSV An unexpected error occurred writing file,This file may be opened \n";}
                 else { message = device.DeviceName + "(" + device.Ip + ").CSV An unexpected error occurred writing file,This file may be opened \n";}

@@ -99,7 +99,7 @@ namespace TcpTest.ADL
                                 Convert.ToByte("07",16),Convert.ToByte("01",16),b,Convert.ToByte("ff",16)
                            };
             byte[] result1 ={
-                                Convert.ToByte("81",16),Convert.ToByte("55"),
+                                Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
                            };
             Socket clienttest = DBHerpal.sockets[device.Ip];
@@ -117,9 +117,9 @@ namespace TcpTest.ADL
                     {
                         value[i] = result[i];
                     }
-                    if (value.Length == 5)
+                    if (value.Length >= 4)
                     {
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             if (value[i] != result1[i])
                             {
@@ -500,10 +500,11 @@ namespace TcpTest.ADL
                     }
                     i++;
                 }
+                bl = false;
             }
             catch (Exception)
             {
-                bl = false;
+                bl = true;
             }
         }
         /// <summary>
@@ -561,6 +562,7 @@ namespace TcpTest.ADL
                 catch (Exception)
                 {
                     bl = true;
+                    count++;
                     continue;
                 }
                 try
@@ -690,6 +692,7 @@ namespace TcpTest.ADL
                 }
                 catch (Exception)
                 {
+                    count++;
                 }
             }
         }
@@ -1008,7 +1011,7 @@ namespace TcpTest.ADL
                     }
                     msg += Encoding.ASCII.GetString(result, 0, length);
                     string msg1 = msg;
-                    string[] str = msg1.Split('\n');
+                    string[] str = (msg1 + "\n\n\n\n").Split('\n');//不足五行时补空行
                     string a = str[2]; string b2 = str[3]; string c = str[1]; string d = str[2];
                     string val1 = str[0];
                     if (val1.Contains("MAC"))
@@ -1096,7 +1099,7 @@ namespace TcpTest.ADL
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
             byte[] b0 ={
                                 Convert.ToByte("bb",16),Convert.ToByte("83",16),Convert.ToByte("02",16),
-                                Convert.ToByte("01",16),Convert.ToByte(state.ToString(),16)
+                                Convert.ToByte("01",16),Convert.ToByte(state)
                            };
             bool bools = false;
             clienttest.ReceiveTimeout = 5000;
@@ -1613,7 +1616,7 @@ namespace TcpTest.ADL
             if (clienttest.Connected == true)
             {
                 byte[] revalue = null;
-                if (devicemodel.Type == "E")
+                if (devicemodel.Type != "E")
                 revalue=ReadData(clienttest, command);
                 else
                 revalue = ReadData(clienttest, command1);
@@ -1788,6 +1791,10 @@ namespace TcpTest.ADL
                 {
                     b = false;
                 }
+            }
+            else
+            {
+                b = false;
             }
             return b;
         }
@@ -2318,24 +2325,24 @@ namespace TcpTest.ADL
                 if (chizhitem > 0)
                 {
                     index1 = (int)chizhitem;
-                    index2 = Convert.ToInt32(((Convert.ToByte(chizhitem) >> 4) & 15) * 0.0625);
+                    index2 = ((int)(chizhitem / 0.0625) & 15) << 4;
                 }
                 else
                 {
-                    int value = Convert.ToSByte(chizhitem) & 255;
-                    int value1 = Convert.ToInt32(((value >> 4) & 15) * 0.0625);
+                    int value = ((int)Math.Floor(chizhitem / 0.0625) >> 4) & 255;
+                    int value1 = ((int)Math.Floor(chizhitem / 0.0625) & 15) << 4;
                     index1 = value;
                     index2 = value1;
                 }
                 if (paojintem > 0)
                 {
                     index3 = (int)paojintem;
-                    index4 = Convert.ToInt32(((Convert.ToByte(paojintem) >> 4) & 15) * 0.0625);
+                    index4 = ((int)(paojintem / 0.0625) & 15) << 4;
                 }
                 else
                 {
-                    int value = Convert.ToSByte(paojintem) & 255;
-                    int value1 = Convert.ToInt32(((value >> 4) & 15) * 0.0625);
+                    int value = ((int)Math.Floor(paojintem / 0.0625) >> 4) & 255;
+                    int value1 = ((int)Math.Floor(paojintem / 0.0625) & 15) << 4;
                     index3 = value;
                     index4 = value1;
                 }
@@ -2392,7 +2399,7 @@ namespace TcpTest.ADL
                 {
                     MessageBox.Show(ex.Message);
                 }
-                bool bl = true;
+                bool bl = length > 0;
                 for (int i = 0; i < length; i++)
                 {
                     if (valuebytes[i] != result[i])
@@ -2526,7 +2533,6 @@ namespace TcpTest.ADL
             try
             {
                 string dstIP = clientIP;
-               dstIP= DBHerpal.GetMyIPAddress();
                 string strResult = "";
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
