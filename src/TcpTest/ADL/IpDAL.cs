@@ -502,9 +502,10 @@ namespace TcpTest.ADL
                 }
                 bl = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                bl = true;
+                //连接断开才算失败(重连), 解码出错不算
+                bl = ex is SocketException;
             }
         }
         /// <summary>
