@@ -19,8 +19,7 @@ namespace _1W340
         }
         public static bool checkemial(string emial)
         {
-            bool flag = Regex.IsMatch(emial, re);
-            if (flag)
+            if (Regex.IsMatch(emial, re))
             {
                 return true;
             }
