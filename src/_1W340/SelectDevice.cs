@@ -280,8 +280,7 @@ namespace _1W340
         private void button1_Click(object sender, EventArgs e)
         {
             #region IP 验证
-            bool flag = IPClass.VaildIpv4(txtbeginSearchIP.Text, txtendSearchIP.Text);
-            if (!flag)
+            if (!IPClass.VaildIpv4(txtbeginSearchIP.Text, txtendSearchIP.Text))
             {
                 if (Properties.Settings.Default.Language)
                 {
@@ -293,8 +292,7 @@ namespace _1W340
                 }
                 return;
             }
-            bool flag1 = IPClass.validateIP(txtbeginSearchIP.Text, txtendSearchIP.Text);
-            if (!flag1)
+            if (!IPClass.validateIP(txtbeginSearchIP.Text, txtendSearchIP.Text))
             {
                 if (Properties.Settings.Default.Language)
                 {
