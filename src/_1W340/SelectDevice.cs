@@ -57,9 +57,9 @@ namespace _1W340
         public byte[] tantou;
 
         private Thread thread;
-        private string ip1;
-        private int num = 0;
-        int i = 0;
+        private string currentIp;
+        private int ipCount = 0;
+        int paused = 0;
         #region change txtbox
         public void changtextbox(TextBox txttext, string ms)
         {
@@ -241,7 +241,7 @@ namespace _1W340
         /// <param name="iar"></param>
         public void RequestCallBack(IAsyncResult iar)
         {
-            string ip = ip1;
+            string ip = currentIp;
             //释放等待线程
             allDone.Set();
             try
@@ -318,7 +318,7 @@ namespace _1W340
             string[] beginIpShu = txtbeginSearchIP.Text.Split('.');
             string[] endIpShu = txtendSearchIP.Text.Split('.');
             //获取ip段数量
-            num = FindIPnum(txtbeginSearchIP.Text, txtendSearchIP.Text);
+            ipCount = FindIPnum(txtbeginSearchIP.Text, txtendSearchIP.Text);
 
             oneIP1 = Convert.ToInt32(beginIpShu[0]);
             oneIP2 = Convert.ToInt32(beginIpShu[1]);
@@ -367,7 +367,7 @@ namespace _1W340
             }
             else
             {
-                pbar.Maximum = num + 1;
+                pbar.Maximum = ipCount + 1;
             }
 
 
@@ -595,7 +595,7 @@ namespace _1W340
                     {
                         for (int a4 = a1 == oneIP1 && a2 == oneIP2 && a3 == oneIP3 ? oneIP4 : 0; a4 <= (a1 == twoIP1 && a2 == twoIP2 && a3 == twoIP3 ? twoIP4 : 255); a4++)
                         {
-                           if (i == 1)
+                           if (paused == 1)
                             {
                               
                                     done.WaitOne();
@@ -605,7 +605,7 @@ namespace _1W340
                             {
                                 HandlePbar hpbar = new HandlePbar(ChangPbarValue);
                                 this.Invoke(hpbar); //搜索狂显示
-                                if (num > 20)
+                                if (ipCount > 20)
                                 {
                                     Thread.Sleep(50);
                                 }
@@ -617,16 +617,16 @@ namespace _1W340
                             }
                             try
                             {
-                                ip1 = a1 + "." + a2 + "." + a3 + "." + a4;
+                                currentIp = a1 + "." + a2 + "." + a3 + "." + a4;
                                 Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                                
-                                IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(ip1), 5200);
+                                IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(currentIp), 5200);
                                 IAsyncResult result = socket.BeginConnect(endPoint, null, socket);
                                 bool success = result.AsyncWaitHandle.WaitOne(3000, true);
                                 if (socket.Connected)
                                 {
-                                    DBHerpal.sockets.Add(ip1, socket);
-                                    DeviceModel device = new DeviceModel(ip1, 5200, banben);
+                                    DBHerpal.sockets.Add(currentIp, socket);
+                                    DeviceModel device = new DeviceModel(currentIp, 5200, banben);
                                     LoadDeviceData(device);
                                     lock (this)
                                     {
@@ -692,7 +692,7 @@ namespace _1W340
             {
                 object lock1 = new object();
                 thread.Abort();
-                i = 0;
+                paused = 0;
                 button2.Visible = false;
                 button1.Visible = true;
 
@@ -715,7 +715,7 @@ namespace _1W340
             lock (this)
             {
                 done = new ManualResetEvent(false);
-                i = 1;
+                paused = 1;
             }
             if (ArryModel.devicelist.Count > 0)
             {
@@ -735,11 +735,11 @@ namespace _1W340
             if (thread != null)
             {
                 //继续搜索IP
-                if (i == 1)
+                if (paused == 1)
                 {
                     lock (this)
                     {
-                        i = 0;
+                        paused = 0;
                         
                     }
                     if (done != null)
