@@ -253,7 +253,6 @@ namespace _1W340
                 tcpclient = (TcpClient)iar.AsyncState;
                 tcpclient.EndConnect(iar);
                 ns = tcpclient.GetStream();
-                string ss = ip + "连接成功\n";
 
                 DBHerpal.sockets.Add(ip, tcpclient.Client);
                 //初始化device
@@ -622,7 +621,7 @@ namespace _1W340
                                
                                 IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(currentIp), 5200);
                                 IAsyncResult result = socket.BeginConnect(endPoint, null, socket);
-                                bool success = result.AsyncWaitHandle.WaitOne(3000, true);
+                                result.AsyncWaitHandle.WaitOne(3000, true);
                                 if (socket.Connected)
                                 {
                                     DBHerpal.sockets.Add(currentIp, socket);
@@ -690,7 +689,6 @@ namespace _1W340
         {
             if (thread != null)
             {
-                object lock1 = new object();
                 thread.Abort();
                 paused = 0;
                 button2.Visible = false;

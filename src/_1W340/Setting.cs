@@ -553,9 +553,8 @@ namespace _1W340
                 {
                     tm.HumiUpperlimit = null;
                 }
-                bool isTrue = XMLOperating.changnode(MainForm.xmlurl);
 
-                if (isTrue)
+                if (XMLOperating.changnode(MainForm.xmlurl))
                 {
                     if (!Settings.Default.Language)
                         MessageBox.Show("设置成功！");
