@@ -182,20 +182,20 @@ namespace _1W340
         }
 
         /// <summary>
-        /// 逢减探头校准值编码(与GetFMxiaozhun的解码对应), 超出范围返回-1
+        /// FM75/Max6675探头校准值编码(与GetFMxiaozhun的解码对应), 超出范围返回-1
         /// </summary>
         public int GetFMCalib(double value)
         {
-            int m = (int)Math.Round(Math.Abs(value) * 10);
+            int tenths = (int)Math.Round(Math.Abs(value) * 10);
             int sign = 0;
             if (value < 0) sign = 1;
-            if (m == 0) return 0;
+            if (tenths == 0) return 0;
             //0.1 ~ 0.9
-            if (m < 10) return m * 10 + 2 + sign;
+            if (tenths < 10) return tenths * 10 + 2 + sign;
             //整数 1 ~ 25
-            if (m % 10 == 0 && m <= 250) return m + 4 + sign;
+            if (tenths % 10 == 0 && tenths <= 250) return tenths + 4 + sign;
             //1.1 ~ 2.5
-            if (m <= 25) return m * 10 + sign;
+            if (tenths <= 25) return tenths * 10 + sign;
             return -1;
         }
 
