@@ -994,9 +994,9 @@ namespace TEMPerV21
         //倒计时显示的计时器
         private void timer_1s_Tick(object sender, EventArgs e)
         {
-            Thread đ_cheng = new Thread(this.jishi);
-            đ_cheng.IsBackground = true;
-            đ_cheng.Start();
+            Thread xiancheng = new Thread(this.jishi);
+            xiancheng.IsBackground = true;
+            xiancheng.Start();
         }
 
 
