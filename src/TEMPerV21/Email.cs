@@ -48,8 +48,8 @@ namespace TEMPerV21
             string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
             string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
-            string toemail = "1W340: " + tBx_sendName.Text;//邮件标题
-            MailAddress From = new MailAddress(email, toemail, System.Text.Encoding.Default);//发件人显示名称
+            string title = "1W340: " + tBx_sendName.Text;//邮件标题
+            MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
             if (temp1 != "" && temp2 != "")
             {
@@ -66,7 +66,7 @@ namespace TEMPerV21
             }
 
             Message.From = From;
-            Message.Subject = toemail;
+            Message.Subject = title;
             Message.Body = msgtext;
 
             SmtpClient theclient = new SmtpClient();
@@ -186,8 +186,8 @@ namespace TEMPerV21
             string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
             string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
-            string toemail = "1W340: " + tBx_sendName.Text;//邮件标题
-            MailAddress From = new MailAddress(email, toemail, System.Text.Encoding.Default);//发件人显示名称
+            string title = "1W340: " + tBx_sendName.Text;//邮件标题
+            MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
             if (temp1 != "" && temp2 != "")
             {
@@ -204,7 +204,7 @@ namespace TEMPerV21
             }
 
             Message.From = From;
-            Message.Subject = toemail;
+            Message.Subject = title;
             Message.Body = GetAltermMsg(dics);
 
             SmtpClient theclient = new SmtpClient();
@@ -368,8 +368,8 @@ namespace TEMPerV21
             string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
             string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
-            string toemail = "1W340: " + tBx_sendName.Text;//邮件标题
-            MailAddress From = new MailAddress(email, toemail, System.Text.Encoding.Default);//发件人显示名称
+            string title = "1W340: " + tBx_sendName.Text;//邮件标题
+            MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
             if (temp1 != "" && temp2 != "")
             {
@@ -386,7 +386,7 @@ namespace TEMPerV21
             }
              
             Message.From = From;
-            Message.Subject = toemail;
+            Message.Subject = title;
             if(tbx_say.Text!="")
             {
               Message.Body = (tbx_say.Text + ":"+ "\n"+sendMessageToEmail());
