@@ -1179,7 +1179,7 @@ namespace TEMPerV21
               
                 for (int j = 0; j < ArryModel.devicelist.Count; j++)//遍历设备数
                 {
-                    List<TantouModel> devicelist = new List<TantouModel>();
+                    List<TantouModel> alarmlist = new List<TantouModel>();
                     DeviceModel device = ArryModel.devicelist[j];
                     for (int i = 0; i < device.Tantoulist.Count; i++)//遍历设备下探头数
                     {
@@ -1198,7 +1198,7 @@ namespace TEMPerV21
                                     IpDAL.CheckAlarmTemp(device);
                                     if (p.Tem > p.AlarmValue)
                                     {
-                                        devicelist.Add(p);
+                                        alarmlist.Add(p);
                                         flag = true;
                                     }
                                 }
@@ -1213,7 +1213,7 @@ namespace TEMPerV21
                                     {
                                         IpDAL.CheckAlarmTemp(device);
                                         if (p.Tem < p.DelayValue)
-                                            devicelist.Add(p);
+                                            alarmlist.Add(p);
                                     }
                                     flag = true;
                                 }
@@ -1227,7 +1227,7 @@ namespace TEMPerV21
                                     {
                                         IpDAL.CheckAlarmTemp(device);
                                         if (p.HumiLowerlimit > p.Hum)
-                                            devicelist.Add(p);
+                                            alarmlist.Add(p);
                                     }
                                     flag = true;
 
@@ -1237,7 +1237,7 @@ namespace TEMPerV21
                                     if (flag == false)
                                     {
                                         IpDAL.CheckAlarmTemp(device);
-                                        devicelist.Add(p);
+                                        alarmlist.Add(p);
                                     }
                                     flag = true;
                                 }
@@ -1280,7 +1280,7 @@ namespace TEMPerV21
                                         {
                                             IpDAL.CheckAlarmTemp(device);
                                             if (p.Tem > Convert.ToDouble(Settings.Default.TemAlerting))
-                                                devicelist.Add(p);
+                                                alarmlist.Add(p);
                                             Temflag = true;
                                         }
                                     if (Settings.Default.Emaildelaying != "" && Settings.Default.Emaildelaying != null)
@@ -1290,7 +1290,7 @@ namespace TEMPerV21
                                             {
                                                 IpDAL.CheckAlarmTemp(device);
                                                 if (p.Tem < Convert.ToDouble(Settings.Default.Emaildelaying))
-                                                    devicelist.Add(p);
+                                                    alarmlist.Add(p);
                                             }
                                             Temflag = true;
                                         }
@@ -1304,7 +1304,7 @@ namespace TEMPerV21
                                             {
                                                 IpDAL.CheckAlarmTemp(device);
                                                 if (p.Hum < Convert.ToDouble(Settings.Default.HumiLower))
-                                                    devicelist.Add(p);
+                                                    alarmlist.Add(p);
                                             }
                                             Temflag = true;
                                         }
@@ -1315,7 +1315,7 @@ namespace TEMPerV21
                                             {
                                                 IpDAL.CheckAlarmTemp(device);
                                                 if (p.Hum > Convert.ToDouble(Settings.Default.HumiUpper))
-                                                    devicelist.Add(p);
+                                                    alarmlist.Add(p);
                                             }
                                             Temflag = true;
                                         }
@@ -1327,8 +1327,8 @@ namespace TEMPerV21
                     }
                     index++;
 
-                    if (devicelist.Count > 0)
-                        probelist.Add(device.Ip, devicelist);
+                    if (alarmlist.Count > 0)
+                        probelist.Add(device.Ip, alarmlist);
                 }
 
 
