@@ -1183,7 +1183,7 @@ namespace TEMPerV21
                     DeviceModel device = ArryModel.devicelist[j];
                     for (int i = 0; i < device.Tantoulist.Count; i++)//遍历设备下探头数
                     {
-                        Boolean flag = false;
+                        Boolean Delimitflag = false;
 
                         TantouModel p = device.Tantoulist[i];
 
@@ -1199,7 +1199,7 @@ namespace TEMPerV21
                                     if (p.Tem > p.AlarmValue)
                                     {
                                         alarmlist.Add(p);
-                                        flag = true;
+                                        Delimitflag = true;
                                     }
                                 }
 
@@ -1209,13 +1209,13 @@ namespace TEMPerV21
                             {
                                 if (p.Tem >= -50 && p.Tem <= 120 && p.Tem < p.DelayValue)
                                 {
-                                    if (flag == false)
+                                    if (Delimitflag == false)
                                     {
                                         IpDAL.CheckAlarmTemp(device);
                                         if (p.Tem < p.DelayValue)
                                             alarmlist.Add(p);
                                     }
-                                    flag = true;
+                                    Delimitflag = true;
                                 }
                             }
                             if (p.Hum != null)
@@ -1223,30 +1223,30 @@ namespace TEMPerV21
                                 if (p.HumiLowerlimit != null && p.HumiLowerlimit > p.Hum)
                                 {
 
-                                    if (flag == false)
+                                    if (Delimitflag == false)
                                     {
                                         IpDAL.CheckAlarmTemp(device);
                                         if (p.HumiLowerlimit > p.Hum)
                                             alarmlist.Add(p);
                                     }
-                                    flag = true;
+                                    Delimitflag = true;
 
                                 }
                                 if (p.HumiUpperlimit != null && p.HumiUpperlimit < p.Hum)
                                 {
-                                    if (flag == false)
+                                    if (Delimitflag == false)
                                     {
                                         IpDAL.CheckAlarmTemp(device);
                                         alarmlist.Add(p);
                                     }
-                                    flag = true;
+                                    Delimitflag = true;
                                 }
                             }
 
 
                         }
 
-                        if (flag == false)
+                        if (Delimitflag == false)
                         {
                             if (Settings.Default.EmailAll == true)
                             {
