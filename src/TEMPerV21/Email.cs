@@ -572,7 +572,6 @@ namespace TEMPerV21
             else if (this.tbx_sendEMailName.Text.Trim() != "" && this.tbx_sendEMailPassword.Text.Trim() != ""
                 && this.textBox5.Text!="")
             {
-                String emailtype = this.comboBox_emailType.Text;
               
                 String sendemail = this.tbx_sendEMailName.Text + "@" + this.textBox5.Text;
                 if (!EvleNoHelp.checkemial(sendemail))

@@ -94,7 +94,7 @@ namespace TEMPerV21
                           picMSNOffline.Hide(); picMSNOnline.Hide();
                           picMSNLoading.Show();
                           MSNLoad MSNL = new MSNLoad(StartMSN);
-                          IAsyncResult Iar = MSNL.BeginInvoke(null, null);
+                          MSNL.BeginInvoke(null, null);
 
                       }
                       else
@@ -245,7 +245,7 @@ namespace TEMPerV21
                           picMSNOffline.Hide(); picMSNOnline.Hide();
                           picMSNLoading.Show();
                           MSNLoad MSNL = new MSNLoad(StartMSN);
-                          IAsyncResult Iar = MSNL.BeginInvoke(null, null);
+                          MSNL.BeginInvoke(null, null);
                       }
                       else
                       {
