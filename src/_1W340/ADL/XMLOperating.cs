@@ -387,7 +387,7 @@ namespace _1W340.ADL
 
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
-                        TantouModel itantou = tantou as TantouModel; //测温探头
+                        TantouModel itantou = tantou; //测温探头
                         if (itantou != null && (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675"))
                         {
                             bool isexist = false;
@@ -503,7 +503,7 @@ namespace _1W340.ADL
                     else xmlelement2.SetAttribute("DeviceName", "");
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
-                        TantouModel itantou = tantou as TantouModel; //测温探头
+                        TantouModel itantou = tantou; //测温探头
                         if (itantou != null)
                         {
                             if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675")
