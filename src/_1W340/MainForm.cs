@@ -810,12 +810,12 @@ namespace _1W340
             }
             GroupBox shigb = null;
             RichTextBox shirtxt = null;
-            Form form12 = null;
+            Form shiform = null;
             foreach (Form fm in LogForm.shilist)
             {
                 if (fm.Name == device.Ip)
                 {
-                    form12 = fm;
+                    shiform = fm;
                     shigb = (GroupBox)(fm.Controls.Find("gbshi", false)[0]);
                     shirtxt = (RichTextBox)(shigb.Controls[0]);
                     Panel pl = null;
@@ -1074,7 +1074,7 @@ namespace _1W340
                     device.Mintem = ts.Mintem;
                 }
             }
-            if (Convert.ToInt32(form12.Tag) != 0)
+            if (Convert.ToInt32(shiform.Tag) != 0)
             {
                 return;
             }
@@ -2712,8 +2712,7 @@ namespace _1W340
             }
             createFile();
             bool bl = RealTempTimer.Enabled;//启动实时温度
-            int num = Properties.Settings.Default.TimeLag * 1000;
-            RealTempTimer.Interval = num;
+            RealTempTimer.Interval = Properties.Settings.Default.TimeLag * 1000;
             btnStop.Enabled = false;
             btnStart.Enabled = false;
 
