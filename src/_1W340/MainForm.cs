@@ -350,7 +350,6 @@ namespace _1W340
                 {
                     axWindowsMediaPlayer1.URL = Properties.Settings.Default.SoundPath;
                     axWindowsMediaPlayer1.Ctlcontrols.play();
-                    WMPLib.WMPPlayState state = axWindowsMediaPlayer1.playState;
                     isplay = true;
                     tbxmessage.AppendText(device.Ip + ": Device sounds an alarm\n");
                 }
@@ -562,7 +561,6 @@ namespace _1W340
         /// <param name="o"></param>
         public void chang(DeviceModel device, DataGridView gv, object[] o, object[] oo)
         {
-            object oa = new object();
             if (gv.Columns[0].HeaderText == "NO" && gv.Columns[1].HeaderText == "time" && gv.Columns.Count == 2)
             {
                 return;
@@ -2052,8 +2050,6 @@ namespace _1W340
                                 Bindcur(device);
                         }
                         //报警
-                        bool isSound = Properties.Settings.Default.SoundFunction;
-                        bool isEmail = Properties.Settings.Default.EmailFunction;
                         if (Properties.Settings.Default.SoundFunction || Properties.Settings.Default.EmailFunction)
                         {                        
                             AlarmFunction faf = new AlarmFunction(Alarm);
@@ -2072,7 +2068,6 @@ namespace _1W340
             }
             catch (Exception ex)
             {
-                string ssy = ex.Message;
                 //设置通讯文本
                 set setmsgText = new set(setvalue);
                 this.Invoke(setmsgText, device.Ip, ex.Message);
@@ -3761,7 +3756,6 @@ namespace _1W340
                     }
                 }
                 string key = device.Ip + ":" + probe.Tantouname;
-                int qqq = ArryModel.gvrows[key].Cells.Count;
                 ArryModel.gvrows[key].Cells[3].Value = temp;
                 ArryModel.gvrows[key].Cells[4].Value = maxstr;
                 ArryModel.gvrows[key].Cells[5].Value = minstr;
@@ -3852,7 +3846,6 @@ namespace _1W340
                 {
                     key.Add(k);
                     string newkey = k.Replace(ip, newip);
-                    int qq = ArryModel.gvrows[k].Cells.Count;
                     ArryModel.gvrows[k].Cells[1].Value = newip;
                     DataGridViewRow row = ArryModel.gvrows[k];
                     dicrow.Add(newkey, row);
