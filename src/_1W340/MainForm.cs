@@ -1853,8 +1853,7 @@ namespace _1W340
                         {
                             foreach (TantouModel ss in Predevice.Tantoulist)
                             {
-                                TantouModel map = ss;
-                                string Previouskey = Predevice.Ip + ":" + map.Tantouname;
+                                string Previouskey = Predevice.Ip + ":" + ss.Tantouname;
                                 ArryModel.gvrows[Previouskey].DefaultCellStyle.BackColor = Color.White;
                             }
                         }
@@ -1870,8 +1869,7 @@ namespace _1W340
                         {
                             foreach (TantouModel ss in Predevice.Tantoulist)
                             {
-                                TantouModel map = ss;
-                                string Previouskey = Predevice.Ip + ":" + map.Tantouname;
+                                string Previouskey = Predevice.Ip + ":" + ss.Tantouname;
                                 ArryModel.gvrows[Previouskey].DefaultCellStyle.BackColor = Color.White;
                             }
                         }
