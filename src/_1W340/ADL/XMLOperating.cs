@@ -291,13 +291,13 @@ namespace _1W340.ADL
         {
             XmlDocument xmldocument = new XmlDocument();
             XmlProcessingInstruction processingInstruction;
-            XmlElement xmlelement1 = null;
+            XmlElement root = null;
             processingInstruction = xmldocument.CreateProcessingInstruction("xml", "version=\"1.0\" encoding=\"gb2312\"");
             xmldocument.AppendChild(processingInstruction);
 
-            xmlelement1 = xmldocument.CreateElement("AddressInfo");
-            xmlelement1.SetAttribute("Name", "PC");
-            xmldocument.AppendChild(xmlelement1);
+            root = xmldocument.CreateElement("AddressInfo");
+            root.SetAttribute("Name", "PC");
+            xmldocument.AppendChild(root);
             xmldocument.Save(StrPath);
         }
         #region 创建新节点
@@ -307,40 +307,40 @@ namespace _1W340.ADL
             {
                 XmlDocument xmldocument = new XmlDocument();
                 XmlProcessingInstruction processingInstruction;
-                XmlElement xmlelement1;
-                XmlElement xmlelement2 = null;
-                XmlElement xmlelement3 = null;
+                XmlElement root;
+                XmlElement deviceelement = null;
+                XmlElement probeelement = null;
                 xmldocument.Load(xmlUrl);
                 xmldocument.RemoveAll();
                 processingInstruction = xmldocument.CreateProcessingInstruction("xml", "version=\"1.0\" encoding=\"gb2312\"");
                 xmldocument.AppendChild(processingInstruction);
 
-                xmlelement1 = xmldocument.CreateElement("AddressInfo");
-                xmlelement1.SetAttribute("Name", "PC");
-                xmldocument.AppendChild(xmlelement1);
+                root = xmldocument.CreateElement("AddressInfo");
+                root.SetAttribute("Name", "PC");
+                xmldocument.AppendChild(root);
 
                 foreach (DeviceModel device in ArryModel.devicelist)
                 {
-                    xmlelement2 = xmldocument.CreateElement("address");
-                    xmlelement2.SetAttribute("value", device.MAC == null ? device.Ip : device.MAC);
-                    xmlelement2.SetAttribute("IP", device.Ip);
-                    xmlelement2.SetAttribute("DeviceName", device.DeviceName == null ? "" : device.DeviceName);
+                    deviceelement = xmldocument.CreateElement("address");
+                    deviceelement.SetAttribute("value", device.MAC == null ? device.Ip : device.MAC);
+                    deviceelement.SetAttribute("IP", device.Ip);
+                    deviceelement.SetAttribute("DeviceName", device.DeviceName == null ? "" : device.DeviceName);
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
                         if (tantou != null)
                         {
 
-                            xmlelement3 = xmldocument.CreateElement("Probe");
-                            xmlelement3.SetAttribute("value", (tantou.TantouType == "FM75" ? "F" : tantou.TantouType == "SH10" ? "S" : tantou.TantouType == "Max6675" ? "M" : "") + tantou.TantouId);
-                            xmlelement3.SetAttribute("HumiLowerlimit", tantou.HumiLowerlimit.ToString());
-                            xmlelement3.SetAttribute("HumiUpperlimit", tantou.HumiUpperlimit.ToString());
-                            xmlelement3.SetAttribute("ProbeName", tantou.ProbeUserName == null ? "" : tantou.ProbeUserName);
-                            xmlelement3.InnerText = (tantou.AlarmValue == null ? " " : tantou.AlarmValue.ToString()) + "," + (tantou.DelayValue == null ? " " : tantou.DelayValue.ToString());
-                            xmlelement2.AppendChild(xmlelement3);
+                            probeelement = xmldocument.CreateElement("Probe");
+                            probeelement.SetAttribute("value", (tantou.TantouType == "FM75" ? "F" : tantou.TantouType == "SH10" ? "S" : tantou.TantouType == "Max6675" ? "M" : "") + tantou.TantouId);
+                            probeelement.SetAttribute("HumiLowerlimit", tantou.HumiLowerlimit.ToString());
+                            probeelement.SetAttribute("HumiUpperlimit", tantou.HumiUpperlimit.ToString());
+                            probeelement.SetAttribute("ProbeName", tantou.ProbeUserName == null ? "" : tantou.ProbeUserName);
+                            probeelement.InnerText = (tantou.AlarmValue == null ? " " : tantou.AlarmValue.ToString()) + "," + (tantou.DelayValue == null ? " " : tantou.DelayValue.ToString());
+                            deviceelement.AppendChild(probeelement);
                         }
 
                     }
-                    xmlelement1.AppendChild(xmlelement2);
+                    root.AppendChild(deviceelement);
                 }
                 xmldocument.Save(xmlUrl);
                 return true;
@@ -356,11 +356,11 @@ namespace _1W340.ADL
         {
             XmlDocument xmldocument = new XmlDocument();
             xmldocument.Load(xmlUrl);
-            XmlElement xmlelement2 = null;
-            XmlElement xmlelement3 = null;
-            XmlElement xmlelement1;
+            XmlElement deviceelement = null;
+            XmlElement probeelement = null;
+            XmlElement root;
             XmlNodeList nodes = xmldocument.GetElementsByTagName("address");
-            xmlelement1 = xmldocument.DocumentElement;
+            root = xmldocument.DocumentElement;
 
             foreach (DeviceModel device in ArryModel.devicelist)
             {
@@ -446,23 +446,23 @@ namespace _1W340.ADL
                             if (!isexist)
                             {
                                 string alarmValue = "";
-                                xmlelement3 = xmldocument.CreateElement("Probe");
+                                probeelement = xmldocument.CreateElement("Probe");
                                 if (itantou.TantouType == "DS18B20")
-                                    xmlelement3.SetAttribute("value", itantou.TantouId);
+                                    probeelement.SetAttribute("value", itantou.TantouId);
                                 if (itantou.TantouType == "FM75")
-                                    xmlelement3.SetAttribute("value", "F" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "F" + itantou.TantouId);
                                 if (itantou.TantouType == "SH10")
-                                    xmlelement3.SetAttribute("value", "S" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "S" + itantou.TantouId);
                                 if (itantou.TantouType == "Max6675")
-                                    xmlelement3.SetAttribute("value", "M" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "M" + itantou.TantouId);
                                 if (itantou.HumiLowerlimit != null)
-                                    xmlelement3.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
+                                    probeelement.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
                                 else
-                                    xmlelement3.SetAttribute("HumiLowerlimit", "");
+                                    probeelement.SetAttribute("HumiLowerlimit", "");
                                 if (itantou.HumiUpperlimit != null)
-                                    xmlelement3.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
+                                    probeelement.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
                                 else
-                                    xmlelement3.SetAttribute("HumiUpperlimit", "");
+                                    probeelement.SetAttribute("HumiUpperlimit", "");
                                 if (itantou.AlarmValue != null)
                                 {
                                     alarmValue = itantou.AlarmValue + ",";
@@ -479,12 +479,12 @@ namespace _1W340.ADL
                                 {
                                     alarmValue += " ";
                                 }
-                                xmlelement3.InnerText = alarmValue;
+                                probeelement.InnerText = alarmValue;
                                 if (itantou.ProbeUserName != null)
-                                    xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
+                                    probeelement.SetAttribute("ProbeName", itantou.ProbeUserName);
                                 else
-                                    xmlelement3.SetAttribute("ProbeName", "");
-                                xmlnode.AppendChild(xmlelement3);
+                                    probeelement.SetAttribute("ProbeName", "");
+                                xmlnode.AppendChild(probeelement);
 
                             }
 
@@ -495,12 +495,12 @@ namespace _1W340.ADL
                 }
                 else
                 {
-                    xmlelement2 = xmldocument.CreateElement("address");
-                    if (device.MAC == null) xmlelement2.SetAttribute("value", device.Ip);
-                    else xmlelement2.SetAttribute("value", device.MAC);
-                    xmlelement2.SetAttribute("IP", device.Ip);
-                    if (device.DeviceName != null) xmlelement2.SetAttribute("DeviceName", device.DeviceName);
-                    else xmlelement2.SetAttribute("DeviceName", "");
+                    deviceelement = xmldocument.CreateElement("address");
+                    if (device.MAC == null) deviceelement.SetAttribute("value", device.Ip);
+                    else deviceelement.SetAttribute("value", device.MAC);
+                    deviceelement.SetAttribute("IP", device.Ip);
+                    if (device.DeviceName != null) deviceelement.SetAttribute("DeviceName", device.DeviceName);
+                    else deviceelement.SetAttribute("DeviceName", "");
                     foreach (TantouModel tantou in device.Tantoulist)
                     {
                         TantouModel itantou = tantou; //测温探头
@@ -508,25 +508,25 @@ namespace _1W340.ADL
                         {
                             if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675")
                             {
-                                xmlelement3 = xmldocument.CreateElement("Probe");
+                                probeelement = xmldocument.CreateElement("Probe");
 
                                 if (itantou.TantouType == "DS18B20")
-                                    xmlelement3.SetAttribute("value", itantou.TantouId);
+                                    probeelement.SetAttribute("value", itantou.TantouId);
                                 if (itantou.TantouType == "FM75")
-                                    xmlelement3.SetAttribute("value", "F" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "F" + itantou.TantouId);
                                 if (itantou.TantouType == "SH10")
-                                    xmlelement3.SetAttribute("value", "S" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "S" + itantou.TantouId);
                                 if (itantou.TantouType == "Max6675")
-                                    xmlelement3.SetAttribute("value", "M" + itantou.TantouId);
+                                    probeelement.SetAttribute("value", "M" + itantou.TantouId);
 
                                 if (itantou.HumiLowerlimit != null)
-                                    xmlelement3.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
+                                    probeelement.SetAttribute("HumiLowerlimit", itantou.HumiLowerlimit.ToString());
                                 else
-                                    xmlelement3.SetAttribute("HumiLowerlimit", "");
+                                    probeelement.SetAttribute("HumiLowerlimit", "");
                                 if (itantou.HumiUpperlimit != null)
-                                    xmlelement3.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
+                                    probeelement.SetAttribute("HumiUpperlimit", itantou.HumiUpperlimit.ToString());
                                 else
-                                    xmlelement3.SetAttribute("HumiUpperlimit", "");
+                                    probeelement.SetAttribute("HumiUpperlimit", "");
                                 string alarmValue = "";
                                 if (itantou.AlarmValue != null)
                                 {
@@ -544,18 +544,18 @@ namespace _1W340.ADL
                                 {
                                     alarmValue += " ";
                                 }
-                                xmlelement3.InnerText = alarmValue;
+                                probeelement.InnerText = alarmValue;
 
                                 if (itantou.ProbeUserName != null)
-                                    xmlelement3.SetAttribute("ProbeName", itantou.ProbeUserName);
+                                    probeelement.SetAttribute("ProbeName", itantou.ProbeUserName);
                                 else
-                                    xmlelement3.SetAttribute("ProbeName", "");
-                                xmlelement2.AppendChild(xmlelement3);
+                                    probeelement.SetAttribute("ProbeName", "");
+                                deviceelement.AppendChild(probeelement);
                             }
                         }
 
                     }
-                    xmlelement1.AppendChild(xmlelement2);
+                    root.AppendChild(deviceelement);
                 }
             }
             xmldocument.Save(xmlUrl);
