@@ -112,15 +112,15 @@ namespace _1W340.ADL
 
             TimeSpan be = new TimeSpan(begintime.Ticks);
             TimeSpan end = new TimeSpan(endtime.Ticks);
-            TimeSpan t3 = end.Subtract(be).Duration();
+            TimeSpan spent = end.Subtract(be).Duration();
             string str;
 
             if (!(Properties.Settings.Default.Language))
-                str = "用时：" + t3.Days.ToString() + "天" + t3.Hours.ToString() + "小时" + t3.Minutes.ToString() + "分"
-      + t3.Seconds.ToString() + "秒";
+                str = "用时：" + spent.Days.ToString() + "天" + spent.Hours.ToString() + "小时" + spent.Minutes.ToString() + "分"
+      + spent.Seconds.ToString() + "秒";
             else
-                str = "Spent:" + t3.Days.ToString() + "Day" + t3.Hours.ToString() + "Hour" + t3.Minutes.ToString() + "Minute"
-+ t3.Seconds.ToString() + "Seconds";
+                str = "Spent:" + spent.Days.ToString() + "Day" + spent.Hours.ToString() + "Hour" + spent.Minutes.ToString() + "Minute"
++ spent.Seconds.ToString() + "Seconds";
             return str;
         }
         #endregion
@@ -211,11 +211,11 @@ namespace _1W340.ADL
             }
             else
             {
-                foreach (XmlNode node1 in nodes)
+                foreach (XmlNode devicenode in nodes)
                 {
-                    if (node1.Attributes["value"].Value == device.MAC)
+                    if (devicenode.Attributes["value"].Value == device.MAC)
                     {
-                        foreach (XmlNode node in node1.ChildNodes)
+                        foreach (XmlNode node in devicenode.ChildNodes)
                         {
                             foreach (TantouModel tantou in device.Tantoulist)
                             {
@@ -391,7 +391,7 @@ namespace _1W340.ADL
                         if (itantou != null && (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675"))
                         {
                             bool isexist = false;
-                            foreach (XmlNode xmlnode1 in xmlnode.ChildNodes)
+                            foreach (XmlNode probenode in xmlnode.ChildNodes)
                             {
                                 string str = "";
                                 if (itantou.TantouType == "DS18B20")
@@ -414,7 +414,7 @@ namespace _1W340.ADL
                                     str = "M" + itantou.TantouId;
 
                                 }
-                                if (xmlnode1.Attributes["value"].Value == str)
+                                if (probenode.Attributes["value"].Value == str)
                                 {
                                     string alarmValue = "";
                                     if (itantou.AlarmValue != null)
@@ -433,13 +433,13 @@ namespace _1W340.ADL
                                     {
                                         alarmValue += " ";
                                     }
-                                    xmlnode1.InnerText = alarmValue;
+                                    probenode.InnerText = alarmValue;
                                     if (itantou.HumiUpperlimit != null)
-                                        xmlnode1.Attributes["HumiUpperlimit"].Value = itantou.HumiUpperlimit.ToString();
+                                        probenode.Attributes["HumiUpperlimit"].Value = itantou.HumiUpperlimit.ToString();
                                     if (itantou.HumiLowerlimit != null)
-                                        xmlnode1.Attributes["HumiLowerlimit"].Value = itantou.HumiLowerlimit.ToString();
+                                        probenode.Attributes["HumiLowerlimit"].Value = itantou.HumiLowerlimit.ToString();
                                     if (itantou.ProbeUserName != null)
-                                        xmlnode1.Attributes["ProbeName"].Value = itantou.ProbeUserName;
+                                        probenode.Attributes["ProbeName"].Value = itantou.ProbeUserName;
                                     isexist = true;
                                 }
                             }
