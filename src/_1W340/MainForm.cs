@@ -3313,10 +3313,8 @@ namespace _1W340
         }
         public void UpdateFormText(DeviceModel device)
         {
-            Form fm;
-            foreach (Form fs in LogForm.loglist)
+            foreach (Form fm in LogForm.loglist)
             {
-                fm = fs;
                 if (fm.Name == device.Ip)
                 {
                     if (device.DeviceName == null)
@@ -3328,9 +3326,8 @@ namespace _1W340
                         fm.Text = device.DeviceName + "(" + device.Ip + ") Log";
                     }
                     DataGridView gv = (DataGridView)(fm.Controls.Find("gv", false)[0]);
-                    foreach (TantouModel ts in device.Tantoulist)
+                    foreach (TantouModel tantou in device.Tantoulist)
                     {
-                        TantouModel tantou = ts;
                         //有SH10时日志列为 ID-Temp/ID-Hum (LoadLog)
                         if (device.Sht10Count != 0)
                         {
@@ -3349,9 +3346,8 @@ namespace _1W340
                     break;
                 }
             }
-            foreach (Form fs in LogForm.curlist)
+            foreach (Form fm in LogForm.curlist)
             {
-                fm = fs;
                 if (fm.Name == device.Ip)
                 {
                     if (device.DeviceName == null)
@@ -3366,9 +3362,8 @@ namespace _1W340
                     for (int ii = 0; ii < cu.SeriesCount; ii++)
                     {
                         string ss = cu.Series(ii).LabelsSource;
-                        foreach (TantouModel ts in device.Tantoulist)
+                        foreach (TantouModel tantou in device.Tantoulist)
                         {
-                            TantouModel tantou = ts;
                             if (tantou.TantouId == ss)
                             {
                                 if (tantou.ProbeUserName == null)
@@ -3386,9 +3381,8 @@ namespace _1W340
                     break;
                 }
             }
-            foreach (Form fs in LogForm.shilist)
+            foreach (Form fm in LogForm.shilist)
             {
-                fm = fs;
                 if (device.Ip == fm.Name)
                 {
                     if (device.DeviceName == null)
