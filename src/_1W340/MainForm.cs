@@ -2085,14 +2085,14 @@ namespace _1W340
                 if (fs.Name == device.Ip && Convert.ToInt32(fs.Tag) == 0)
                 {
                     gvlog = (DataGridView)(fs.Controls.Find("gv", false)[0]);
-                    object[] ojblog1 = new object[gvlog.Columns.Count];
-                    object[] ojblog = new object[gvlog.Columns.Count];
-                    if (ojblog1.Length == 2)
+                    object[] logrow = new object[gvlog.Columns.Count];
+                    object[] filerow = new object[gvlog.Columns.Count];
+                    if (logrow.Length == 2)
                     {
                         return;
                     }
-                    ojblog[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
-                    ojblog1[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
+                    filerow[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
+                    logrow[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
                     int counts = 2;
                     if (device.Tantoulist == null)
                     {
@@ -2126,21 +2126,21 @@ namespace _1W340
                         {
                             if (!Properties.Settings.Default.Units)
                             {
-                                ojblog1[counts] = (32 + ts.Tem * canshu).ToString("F2") + "F";
-                                ojblog[counts] = (32 + ts.Tem * canshu).ToString("F2");
+                                logrow[counts] = (32 + ts.Tem * canshu).ToString("F2") + "F";
+                                filerow[counts] = (32 + ts.Tem * canshu).ToString("F2");
                             }
                             else
                             {
-                                ojblog1[counts] = (ts.Tem).ToString("F2") + "C";
+                                logrow[counts] = (ts.Tem).ToString("F2") + "C";
 
-                                ojblog[counts] = (ts.Tem).ToString("F2");
+                                filerow[counts] = (ts.Tem).ToString("F2");
                             }
                             counts++;
                         }
                         else
                         {
-                            ojblog1[counts] = "error";
-                            ojblog[counts] = "error";
+                            logrow[counts] = "error";
+                            filerow[counts] = "error";
 
                             counts++;
                         }
@@ -2148,19 +2148,19 @@ namespace _1W340
                         {
                             if (ts.Hum != null && ts.Hum >0 && ts.Hum < 100)
                             {
-                                ojblog1[counts] = ts.Hum.Value.ToString("F2");
-                                ojblog[counts] = ts.Hum.Value.ToString("F2");
+                                logrow[counts] = ts.Hum.Value.ToString("F2");
+                                filerow[counts] = ts.Hum.Value.ToString("F2");
                             }
                             else
                             {
-                                ojblog1[counts] = "error";
-                                ojblog[counts] = "error";
+                                logrow[counts] = "error";
+                                filerow[counts] = "error";
                             }
                             counts++;
                         }
                     }
                     changgv changtemp = new changgv(chang);
-                    this.Invoke(changtemp, device, gvlog, ojblog1, ojblog);
+                    this.Invoke(changtemp, device, gvlog, logrow, filerow);
                     break;
                 }
             }
@@ -2177,14 +2177,14 @@ namespace _1W340
                 if (fs.Name == device.Ip && Convert.ToInt32(fs.Tag) == 0)
                 {
                     gvlog = (DataGridView)(fs.Controls.Find("gv", false)[0]);
-                    object[] ojblog1 = new object[gvlog.Columns.Count];
-                    object[] ojblog = new object[gvlog.Columns.Count];
-                    if (ojblog1.Length == 2)
+                    object[] logrow = new object[gvlog.Columns.Count];
+                    object[] filerow = new object[gvlog.Columns.Count];
+                    if (logrow.Length == 2)
                     {
                         return;
                     }
-                    ojblog[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
-                    ojblog1[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
+                    filerow[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
+                    logrow[1] = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
                     int counts = 2;
                     if (device.Tantoulist == null)
                     {
@@ -2197,21 +2197,21 @@ namespace _1W340
                         {
                             if (!Properties.Settings.Default.Units)
                             {
-                                ojblog1[counts] = (32 + ts.Tem * canshu).ToString("F2") + "F";
-                                ojblog[counts] = (32 + ts.Tem * canshu).ToString("F2");
+                                logrow[counts] = (32 + ts.Tem * canshu).ToString("F2") + "F";
+                                filerow[counts] = (32 + ts.Tem * canshu).ToString("F2");
                             }
                             else
                             {
-                                ojblog1[counts] = (ts.Tem).ToString("F2") + "C";
+                                logrow[counts] = (ts.Tem).ToString("F2") + "C";
 
-                                ojblog[counts] = (ts.Tem).ToString("F2");
+                                filerow[counts] = (ts.Tem).ToString("F2");
                             }
                             counts++;
                         }
                         else
                         {
-                            ojblog1[counts] = "error";
-                            ojblog[counts] = "error";
+                            logrow[counts] = "error";
+                            filerow[counts] = "error";
 
                             counts++;
                         }
@@ -2219,26 +2219,26 @@ namespace _1W340
                         {
                             if (ts.Hum != null && ts.Hum >0 && ts.Hum < 100)
                             {
-                                ojblog1[counts] = ts.Hum.Value.ToString("F2");
-                                ojblog[counts] = ts.Hum.Value.ToString("F2");
+                                logrow[counts] = ts.Hum.Value.ToString("F2");
+                                filerow[counts] = ts.Hum.Value.ToString("F2");
                             }
                             else
                             {
-                                ojblog1[counts] = "error";
-                                ojblog[counts] = "error";
+                                logrow[counts] = "error";
+                                filerow[counts] = "error";
                             }
                             counts++;
                         }
                     }
                     if (Properties.Settings.Default.WriteDataText)
                     {
-                        if (ojblog == null)
+                        if (filerow == null)
                         {
 
                         }
                         device.FileCount += 1;
-                        ojblog[0] = device.FileCount;
-                        CSVDemo.WriteTxt(device, ojblog, gvlog,this);
+                        filerow[0] = device.FileCount;
+                        CSVDemo.WriteTxt(device, filerow, gvlog,this);
                     }
                     break;
                 }
