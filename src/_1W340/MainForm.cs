@@ -3399,22 +3399,22 @@ namespace _1W340
         }
         public void UpdateToolStrip(DeviceModel device)
         {
-            ToolStripItem[] item0 = tsmshi.DropDownItems.Find(device.Ip, false);
-            ToolStripItem[] item1 = tsmlogin.DropDownItems.Find(device.Ip, false);
-            ToolStripItem[] item2 = tsmcurr.DropDownItems.Find(device.Ip, false);
+            ToolStripItem[] shiitems = tsmshi.DropDownItems.Find(device.Ip, false);
+            ToolStripItem[] logitems = tsmlogin.DropDownItems.Find(device.Ip, false);
+            ToolStripItem[] curitems = tsmcurr.DropDownItems.Find(device.Ip, false);
             if (device.DeviceName == null)
             {
                 if(!Properties.Settings.Default.IsOneForm)
-                    item0[0].Text = device.Ip;
-                item1[0].Text = device.Ip;
-                item2[0].Text = device.Ip; 
+                    shiitems[0].Text = device.Ip;
+                logitems[0].Text = device.Ip;
+                curitems[0].Text = device.Ip; 
             }
             else
             {
                 if (!Properties.Settings.Default.IsOneForm) 
-                item0[0].Text = device.DeviceName + "(" + device.Ip + ")";
-                item1[0].Text = device.DeviceName + "(" + device.Ip + ")";
-                item2[0].Text = device.DeviceName + "(" + device.Ip + ")";
+                shiitems[0].Text = device.DeviceName + "(" + device.Ip + ")";
+                logitems[0].Text = device.DeviceName + "(" + device.Ip + ")";
+                curitems[0].Text = device.DeviceName + "(" + device.Ip + ")";
             }
         }
 
