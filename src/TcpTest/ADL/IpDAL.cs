@@ -34,41 +34,41 @@ namespace TcpTest.ADL
                 {
                     try
                     {
-                        byte[] result1 = new byte[clienttest.ReceiveBufferSize];
+                        byte[] result = new byte[clienttest.ReceiveBufferSize];
                         clienttest.Send(command, command.Length, SocketFlags.None);
                         Thread.Sleep(100);
-                        int length1 = clienttest.Receive(result1);
-                        byte[] value1 = new byte[length1];
-                        for (int i1 = 0; i1 < length1; i1++)
+                        int length = clienttest.Receive(result);
+                        byte[] value = new byte[length];
+                        for (int j = 0; j < length; j++)
                         {
-                            value1[i1] = result1[i1];
+                            value[j] = result[j];
                         }
-                        if (value1.Length == 6)
+                        if (value.Length == 6)
                         {
-                            Byte value3 = value1[4];
-                            char[] bits = GetBits(value3);
+                            Byte config = value[4];
+                            char[] bits = GetBits(config);
                             char[] bits1 = { '0', '0', '0', '0', '0', '0', '0', '0' };
-                            for (int i4 = 0; i4 < bits.Length; i4++)
+                            for (int j = 0; j < bits.Length; j++)
                             {
-                                bits1[i4] = bits[i4];
+                                bits1[j] = bits[j];
                             }
-                            int relaycount = 0;
+                            int units = 0;
                             int show = Convert.ToInt32(bits1[0].ToString());
-                            int units1 = 0;
+                            int backline0 = 0;
                             int backline1 = 0;
                             if (bits1[1] == '1')
-                                units1 = 1;
+                                backline0 = 1;
                             else
-                                units1 = 0;
+                                backline0 = 0;
                             if (bits1[2] == '1')
                                 backline1 = 2;
                             else
                                 backline1 = 0;
-                            int backline = units1 + backline1;
-                            relaycount = Convert.ToInt32(bits1[3].ToString());
+                            int backline = backline0 + backline1;
+                            units = Convert.ToInt32(bits1[3].ToString());
                             devicemodel.Show = show;
                             devicemodel.BackLight = backline;
-                            devicemodel.Units = relaycount;
+                            devicemodel.Units = units;
                            
                            
                         }
@@ -93,12 +93,12 @@ namespace TcpTest.ADL
         public static bool SetLCDConfigs(TcpTest.Model.DeviceModel device,int show,int units,int backline)
         {
             bool state = true;
-            byte b=Convert.ToByte(units << 3 | backline << 1 | show);
+            byte config=Convert.ToByte(units << 3 | backline << 1 | show);
             byte[] command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("81",16),
-                                Convert.ToByte("07",16),Convert.ToByte("01",16),b,Convert.ToByte("ff",16)
+                                Convert.ToByte("07",16),Convert.ToByte("01",16),config,Convert.ToByte("ff",16)
                            };
-            byte[] result1 ={
+            byte[] ack ={
                                 Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
                            };
@@ -121,7 +121,7 @@ namespace TcpTest.ADL
                     {
                         for (int i = 0; i < 4; i++)
                         {
-                            if (value[i] != result1[i])
+                            if (value[i] != ack[i])
                             {
                                 state = false;
                             }
