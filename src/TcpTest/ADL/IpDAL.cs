@@ -253,31 +253,31 @@ namespace TcpTest.ADL
             {
                 try
                 {
-                    byte[] result2 = new byte[socket.ReceiveBufferSize];
+                    byte[] result = new byte[socket.ReceiveBufferSize];
                     socket.Send(command, command.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    int length2 = socket.Receive(result2);
-                    byte[] value2 = new byte[length2];
-                    for (int i = 0; i < length2; i++)
+                    int length = socket.Receive(result);
+                    byte[] value = new byte[length];
+                    for (int i = 0; i < length; i++)
                     {
-                        value2[i] = result2[i];
+                        value[i] = result[i];
                     }
-                    if (value2.Length == 7)
+                    if (value.Length == 7)
                     {
-                        Sht10Count = Convert.ToInt16(value2[3]);
-                        char[] bits2 = GetBits(value2[5]);
-                        int index3 = 0;
-                        foreach (char bit1 in bits2)
+                        Sht10Count = Convert.ToInt16(value[3]);
+                        char[] bits = GetBits(value[5]);
+                        int index = 0;
+                        foreach (char bit in bits)
                         {
-                            if (bit1 == '1')
+                            if (bit == '1')
                             {
-                                TcpTest.Model.TantouModel model3 = new TcpTest.Model.TantouModel();
-                                model3.TantouId = index3.ToString();
-                                model3.Tantouname = "H" + index3;
-                                model3.TantouType = "SH10";
-                                tantoulist.Add(model3);
+                                TcpTest.Model.TantouModel model = new TcpTest.Model.TantouModel();
+                                model.TantouId = index.ToString();
+                                model.Tantouname = "H" + index;
+                                model.TantouType = "SH10";
+                                tantoulist.Add(model);
                             }
-                            index3++;
+                            index++;
                         }
 
                     }
@@ -423,8 +423,8 @@ namespace TcpTest.ADL
                                            Convert.ToByte("bb",16),Convert.ToByte("84",16),
                                            Convert.ToByte("05",16)
                                       };
-            int length3 = 0;
-            byte[] result3 = new byte[clienttest.ReceiveBufferSize];
+            int length = 0;
+            byte[] result = new byte[clienttest.ReceiveBufferSize];
             try
             {
                 if (device.Type == "E")
@@ -432,21 +432,21 @@ namespace TcpTest.ADL
                 else
                     clienttest.Send(command1, command1.Length, SocketFlags.None);
                 Thread.Sleep(100);
-                length3 = clienttest.Receive(result3);
-                byte[] value3 = new byte[length3];
-                for (int i3 = 0; i3 < length3; i3++)
+                length = clienttest.Receive(result);
+                byte[] value = new byte[length];
+                for (int i = 0; i < length; i++)
                 {
-                    value3[i3] = result3[i3];
+                    value[i] = result[i];
                 }
-                if (value3.Length == 9)
+                if (value.Length == 9)
                 {
                     if (device.Type == "E")
-                        device.Max6675Count = value3[3];
+                        device.Max6675Count = value[3];
                     else
-                        device.RFCount = value3[3];
-                    byte[] start = { value3[5], value3[7] };
+                        device.RFCount = value[3];
+                    byte[] bitmaps = { value[5], value[7] };
                     int couunt = 0;
-                    foreach (Byte b in start)
+                    foreach (Byte b in bitmaps)
                     {
                         couunt++;
                         char[] bits = GetBits(b);
