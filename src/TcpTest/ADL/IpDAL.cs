@@ -482,21 +482,21 @@ namespace TcpTest.ADL
             }
         }
       
-        private static void GetMax6565Temp(Byte[] by, Socket clienttest, TcpTest.Model.DeviceModel device, ref bool bl)
+        private static void GetMax6675Temp(Byte[] command, Socket clienttest, TcpTest.Model.DeviceModel device, ref bool bl)
         {
             conncount++;
             try
             {
                 byte[] readvalue = new byte[clienttest.ReceiveBufferSize];
-                clienttest.Send(by, by.Length, SocketFlags.None);
+                clienttest.Send(command, command.Length, SocketFlags.None);
                 Thread.Sleep(100);
                 int length = clienttest.Receive(readvalue);
                 for (int i = 0, j = 0, k = 4; j < readvalue[3]; j++, k += 2)
                 {
-                    TcpTest.Model.TantouModel model1 = device.Tantoulist[i];
-                    if (model1.TantouType == "Max6675")
+                    TcpTest.Model.TantouModel model = device.Tantoulist[i];
+                    if (model.TantouType == "Max6675")
                     {
-                        model1.Tem = (readvalue[k] * 256 + readvalue[k + 1]) * 0.25 + model1.Temxiaoyan;
+                        model.Tem = (readvalue[k] * 256 + readvalue[k + 1]) * 0.25 + model.Temxiaoyan;
                     }
                     i++;
                 }
@@ -716,30 +716,30 @@ namespace TcpTest.ADL
         public static void CheckAlarmTemp(TcpTest.Model.DeviceModel devicemodel)
         {
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
-            byte[] b0 ={
+            byte[] ds18b20command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("00",16)
                            };
-            byte[] b1 ={
+            byte[] adcommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("01",16)
                            };
-            byte[] b2 ={
+            byte[] piocommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("02",16)
                            };
 
-            byte[] bytes4 = { Convert.ToByte("bb", 16), Convert.ToByte("80", 16), Convert.ToByte("04", 16) };
-            byte[] bytes5 = { Convert.ToByte("bb", 16), Convert.ToByte("80", 16), Convert.ToByte("05", 16) };
+            byte[] fm75command = { Convert.ToByte("bb", 16), Convert.ToByte("80", 16), Convert.ToByte("04", 16) };
+            byte[] sht10command = { Convert.ToByte("bb", 16), Convert.ToByte("80", 16), Convert.ToByte("05", 16) };
             
             
             ArrayList arraylist = new ArrayList();
             bool bl = false;
-            arraylist.Add(b0);
-            arraylist.Add(b1);
-            arraylist.Add(b2);
-            arraylist.Add(bytes4);
-            arraylist.Add(bytes5);
+            arraylist.Add(ds18b20command);
+            arraylist.Add(adcommand);
+            arraylist.Add(piocommand);
+            arraylist.Add(fm75command);
+            arraylist.Add(sht10command);
             List<TcpTest.Model.TantouModel> blist = new List<TcpTest.Model.TantouModel>();
             List<TcpTest.Model.TantouModel> alist = new List<TcpTest.Model.TantouModel>();
             List<TcpTest.Model.TantouModel> plist = new List<TcpTest.Model.TantouModel>();
@@ -794,7 +794,7 @@ namespace TcpTest.ADL
                 Thread.Sleep(100);
                 if (clienttest1.Connected == true)
                 {
-                    GetMax6565Temp(bytes6, clienttest1, devicemodel, ref bl);
+                    GetMax6675Temp(bytes6, clienttest1, devicemodel, ref bl);
                     if (!bl)
                     {
                         DBHerpal.sockets.Remove(devicemodel.Ip);
@@ -818,37 +818,37 @@ namespace TcpTest.ADL
         public static void GetTem(TcpTest.Model.DeviceModel devicemodel, ref string msg)
         {
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
-            byte[] b0 ={
+            byte[] ds18b20command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("00",16)
                            };
-            byte[] b1 ={
+            byte[] adcommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("01",16)
                            };
-            byte[] b2 ={
+            byte[] piocommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("02",16)
                            };
-            byte[] b4 ={
+            byte[] fm75command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("04",16)
                            };
-            byte[] b5 ={
+            byte[] sht10command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("05",16)
                            };
-            byte[] b6 ={
+            byte[] max6675command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("80",16),
                                 Convert.ToByte("06",16)
                            };
             ArrayList arraylist = new ArrayList();
             bool bl=false;
-            arraylist.Add(b0);
-            arraylist.Add(b1);
-            arraylist.Add(b2);
-            arraylist.Add(b4);
-            arraylist.Add(b5);
+            arraylist.Add(ds18b20command);
+            arraylist.Add(adcommand);
+            arraylist.Add(piocommand);
+            arraylist.Add(fm75command);
+            arraylist.Add(sht10command);
             List<TcpTest.Model.TantouModel> blist = new List<TcpTest.Model.TantouModel>();
             List<TcpTest.Model.TantouModel> alist = new List<TcpTest.Model.TantouModel>();
             List<TcpTest.Model.TantouModel> plist = new List<TcpTest.Model.TantouModel>();
@@ -887,7 +887,7 @@ namespace TcpTest.ADL
                 if (devicemodel.Type != "E")
                     GetTemdata(devicemodel, arraylist, blist, alist, plist, rlist, slist,clienttest, ref bl);
                 else
-                    GetMax6565Temp(b6, clienttest, devicemodel, ref bl);
+                    GetMax6675Temp(max6675command, clienttest, devicemodel, ref bl);
                 if (bl)
                 {
                     int i = 0;
@@ -897,7 +897,7 @@ namespace TcpTest.ADL
                     }
                     else
                     {
-                        i = Conntion(devicemodel, b6, clienttest, ref bl);
+                        i = Conntion(devicemodel, max6675command, clienttest, ref bl);
                     }
                     if (i == 5)
                     {
@@ -919,7 +919,7 @@ namespace TcpTest.ADL
                 if (devicemodel.Type != "E")
                     i = Connection(arraylist, blist, alist, plist, rlist, slist, devicemodel);
                 else
-                    i = Conntion(devicemodel, b6, clienttest, ref bl);
+                    i = Conntion(devicemodel, max6675command, clienttest, ref bl);
                 if (i == 5)
                 {
                     msg = devicemodel.Ip + "连接失败";                    
