@@ -1011,9 +1011,7 @@ namespace TcpTest.ADL
                         return;
                     }
                     msg += Encoding.ASCII.GetString(result, 0, length);
-                    string msg1 = msg;
-                    string[] str = (msg1 + "\n\n\n\n").Split('\n');//不足五行时补空行
-                    string a = str[2]; string b2 = str[3]; string c = str[1]; string d = str[2];
+                    string[] str = (msg + "\n\n\n\n").Split('\n');//不足五行时补空行
                     string val1 = str[0];
                     if (val1.Contains("MAC"))
                     {
@@ -1034,14 +1032,14 @@ namespace TcpTest.ADL
                         string[] ip1 = ip.Split(':');
                         devicemodel.HostAddress = ip1[1].Trim();
                     }
-                    string[] content = a.Split(':');
+                    string[] content = str[2].Split(':');
                     if (content[0].Contains("device gateway"))
                         devicemodel.Wangguan = content[1].Trim();
-                    string[] content1 = b2.Split(':');
+                    string[] content1 = str[3].Split(':');
                     if (content1[0].Contains("device gateway"))
                         devicemodel.Wangguan = content1[1].Trim();
-                    string[] netmask = c.Split(':');
-                    string[] netmask1 = d.Split(':');
+                    string[] netmask = str[1].Split(':');
+                    string[] netmask1 = str[2].Split(':');
                     if (netmask[0].Contains("device netmask"))
                     {
                         devicemodel.Netmask = netmask[1];
