@@ -1223,15 +1223,15 @@ namespace TcpTest.ADL
                     device.Wangguan = newgateway;
 
                     string newmsg = device.EditionInfo;
-                    string[] str1 = newmsg.Split('\n');
-                    string s3 = str1[2];
-                    string[] str2 = s3.Split(':');
-                    string s5 = str2[0];
-                    string s4 = newgateway + "\r";
-                    string s1 = s5 + ":" + s4;
-                    str1[2] = s1;
+                    string[] lines = newmsg.Split('\n');
+                    string gatewayline = lines[2];
+                    string[] parts = gatewayline.Split(':');
+                    string label = parts[0];
+                    string value = newgateway + "\r";
+                    string newgatewayline = label + ":" + value;
+                    lines[2] = newgatewayline;
                     string news = "";
-                    foreach(string str in str1)
+                    foreach(string str in lines)
                     {
                         news += str + "\n";
                     }
@@ -2226,8 +2226,8 @@ namespace TcpTest.ADL
                                 Convert.ToByte("00",16),Convert.ToByte("00",16),
                                 Convert.ToByte("00",16),Convert.ToByte("00",16)
                           };
-            int num = 0;
-            bytes[5] = Convert.ToByte(num);
+            int probe = 0;
+            bytes[5] = Convert.ToByte(probe);
             byte[] result = {
                                 Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
@@ -2287,7 +2287,7 @@ namespace TcpTest.ADL
                                 Convert.ToByte("00",16),Convert.ToByte("00",16),
                                 Convert.ToByte("00",16),Convert.ToByte("00",16)
                           };
-            int num = 128 | (type << 4) | index;
+            int probe = 128 | (type << 4) | index;
             int index1 = 0;
             int index2 = 0;
             int index3 = 0;
@@ -2362,7 +2362,7 @@ namespace TcpTest.ADL
                 index3 = 0;
                 index4 = 0;
             }
-            bytes[5] = Convert.ToByte(num);
+            bytes[5] = Convert.ToByte(probe);
             if (type == 3)
             {
                 bytes[7] = Convert.ToByte(index1);
@@ -2459,27 +2459,27 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    string str = Convert.ToString(valude[5], 2);
-                    string str1 = str.Substring(4, 4);
-                    string[] str2 = new string[4];
-                    for (int index = 0; index < str2.Length; index++)
+                    string binary = Convert.ToString(valude[5], 2);
+                    string indexbits = binary.Substring(4, 4);
+                    string[] bits = new string[4];
+                    for (int index = 0; index < bits.Length; index++)
                     {
-                        str2[index] = str1.Substring(index, 1);
+                        bits[index] = indexbits.Substring(index, 1);
                     }
-                    int value = zhuanhuan(str2);
-                    devicemodel.Kongzhitantou = value;
-                    int count = valude[5] & 112;
-                    if (count == 0)
+                    int probeindex = zhuanhuan(bits);
+                    devicemodel.Kongzhitantou = probeindex;
+                    int type = valude[5] & 112;
+                    if (type == 0)
                     {
                         devicemodel.Chizhitem = (short)(valude[6] * 256 + valude[7]) * 0.0625;
                         devicemodel.Paojintem = (short)(valude[8] * 256 + valude[9]) * 0.0625;
                     }
-                    else if (count == 32)
+                    else if (type == 32)
                     {
                         devicemodel.Chizhitem = (sbyte)valude[6] + ((valude[7] >> 4) & 15) * 0.0625;
                         devicemodel.Paojintem = (sbyte)valude[9] + ((valude[8] >> 4) & 15) * 0.0625;
                     }
-                    else if (count == 48)
+                    else if (type == 48)
                     {
                         devicemodel.Chizhitem = (valude[6] * 256 + valude[7]) * 0.01 - 40;
                         devicemodel.Paojintem = (valude[8] * 256 + valude[9]) * 0.01 - 40;
