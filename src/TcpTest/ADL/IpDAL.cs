@@ -645,7 +645,7 @@ namespace TcpTest.ADL
                                 if (result[index1a] < 128)
                                     model.Tem = result[index1a] + ((result[index1a + 1] >> 4) & 15) * 0.0625 + model.Temxiaoyan;
                                 else
-                                    model.Tem = (Convert.ToDouble(result[index1a] - 256) + ((result[index1a + 1] >> 4) & 15) * 0.0625) + model.Temxiaoyan;
+                                    model.Tem = (result[index1a] - 256 + ((result[index1a + 1] >> 4) & 15) * 0.0625) + model.Temxiaoyan;
                             }
                         }
                         indexC++;
@@ -1716,21 +1716,21 @@ namespace TcpTest.ADL
                             {
                                 if (value[i] <= 127)
                                 {
-                                    model.Temxiaoyan = Convert.ToDouble(value[i] * 0.0625);
+                                    model.Temxiaoyan = value[i] * 0.0625;
                                 }
                                 else
                                 {
                                     int pos = 256 - value[i];
-                                    model.Temxiaoyan = -1 * (Convert.ToDouble(pos * 0.0625));
+                                    model.Temxiaoyan = -1 * (pos * 0.0625);
                                 }
                                 if (value[i + 1] <= 127)
                                 {
-                                    model.HumCalib = Convert.ToDouble(value[i + 1] * 0.0625);
+                                    model.HumCalib = value[i + 1] * 0.0625;
                                 }
                                 else
                                 {
                                     int pos = 256 - value[i + 1];
-                                    model.HumCalib = -1 * (Convert.ToDouble(pos * 0.0625));
+                                    model.HumCalib = -1 * (pos * 0.0625);
                                 }
 
                                 index++;
@@ -1926,9 +1926,9 @@ namespace TcpTest.ADL
                                     else
                                     {
                                         if (indxx == "0" || indxx == "2")
-                                            FMlist1[yy].Temxiaoyan = Convert.ToDouble(indxx1 / Math.Pow(10.0, count));
+                                            FMlist1[yy].Temxiaoyan = indxx1 / Math.Pow(10.0, count);
                                         else if (indxx == "1" || indxx == "3")
-                                            FMlist1[yy].Temxiaoyan = -Convert.ToDouble(indxx1 / Math.Pow(10.0, count));
+                                            FMlist1[yy].Temxiaoyan = -(indxx1 / Math.Pow(10.0, count));
                                         else
                                         {
                                             FMlist1[yy].Temxiaoyan = 0;
@@ -1986,9 +1986,9 @@ namespace TcpTest.ADL
                                     else
                                     {
                                         if (indxx == "0" || indxx == "2")
-                                            FMlist2[yy].Temxiaoyan = Convert.ToDouble(indxx1 / Math.Pow(10.0, count));
+                                            FMlist2[yy].Temxiaoyan = indxx1 / Math.Pow(10.0, count);
                                         else if (indxx == "1" || indxx == "3")
-                                            FMlist2[yy].Temxiaoyan = -Convert.ToDouble(indxx1 / Math.Pow(10.0, count));
+                                            FMlist2[yy].Temxiaoyan = -(indxx1 / Math.Pow(10.0, count));
                                         else
                                         {
                                             FMlist2[yy].Temxiaoyan = 0;
@@ -2136,7 +2136,7 @@ namespace TcpTest.ADL
                             {
                                 try
                                 {
-                                 int value2=   Convert.ToInt32(value[value1]/16);
+                                 int value2=   value[value1]/16;
                                  int result1 = GetCalibraition(value2);
                                  model.Temxiaoyan = result1;
                                 }
