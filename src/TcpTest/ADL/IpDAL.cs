@@ -2127,7 +2127,7 @@ namespace TcpTest.ADL
                     {
                         return;
                     }
-                    int value1 = 4;
+                    int pos = 4;
                     foreach (TcpTest.Model.TantouModel model in devicemodel.Tantoulist)
                     {
                         if (count == 0)
@@ -2136,15 +2136,13 @@ namespace TcpTest.ADL
                             {
                                 try
                                 {
-                                 int value2=   value[value1]/16;
-                                 int result1 = GetCalibraition(value2);
-                                 model.Temxiaoyan = result1;
+                                 model.Temxiaoyan = GetCalibraition(value[pos]/16);
                                 }
                                 catch (Exception)
                                 {
                                     model.Temxiaoyan = 0;
                                 }
-                                value1++;
+                                pos++;
                             }
                         }
                         if (count == 1)
@@ -2153,8 +2151,8 @@ namespace TcpTest.ADL
                             {
                                 for (int j = 0; j < 4; j++)
                                 {
-                                    model.Adxiaoyan[j] = Convert.ToDouble(value[value1]);
-                                    value1++;
+                                    model.Adxiaoyan[j] = Convert.ToDouble(value[pos]);
+                                    pos++;
                                 }
 
                             }
