@@ -1096,7 +1096,7 @@ namespace TcpTest.ADL
         public static bool Channljidianstate(TcpTest.Model.DeviceModel devicemodel, int state)
         {
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
-            byte[] b0 ={
+            byte[] command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("83",16),Convert.ToByte("02",16),
                                 Convert.ToByte("01",16),Convert.ToByte(state)
                            };
@@ -1118,7 +1118,7 @@ namespace TcpTest.ADL
                 {
                     //丢掉被中断的轮询留下的回复
                     while (clienttest.Available > 0) clienttest.Receive(recieveover);
-                    clienttest.Send(b0, b0.Length, SocketFlags.None);
+                    clienttest.Send(command, command.Length, SocketFlags.None);
                     Thread.Sleep(200);
                     length = clienttest.Receive(recieveover);
                 }
@@ -1598,17 +1598,17 @@ namespace TcpTest.ADL
         {
             bool b = true;
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
-            byte[] command ={
+            byte[] fm75command ={
                                         Convert.ToByte("bb",16),Convert.ToByte("81",16),
                                         Convert.ToByte("05",16),Convert.ToByte(num),Convert.ToByte(tempindex),Convert.ToByte(tempcalib),
                                         Convert.ToByte("ff",16)
                             };
-            byte[] command1 ={
+            byte[] max6675command ={
                                         Convert.ToByte("bb",16),Convert.ToByte("81",16),
                                         Convert.ToByte("07",16),Convert.ToByte(num),Convert.ToByte(tempindex),Convert.ToByte(tempcalib),
                                         Convert.ToByte("ff",16)
                             };
-            byte[] result = {Convert.ToByte("81",16),Convert.ToByte("55",16),
+            byte[] ack = {Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
             };
             clienttest.ReceiveTimeout = 5000;
@@ -1616,16 +1616,16 @@ namespace TcpTest.ADL
             {
                 byte[] revalue = null;
                 if (devicemodel.Type != "E")
-                revalue=ReadData(clienttest, command);
+                revalue=ReadData(clienttest, fm75command);
                 else
-                revalue = ReadData(clienttest, command1);
+                revalue = ReadData(clienttest, max6675command);
                 if (revalue != null)
                 {
                     if (revalue.Length == 4)
                     {
                         for (int i = 0; i < revalue.Length; i++)
                         {
-                            if (revalue[i] != result[i])
+                            if (revalue[i] != ack[i])
                             {
                                 b = false;
                             }
@@ -1760,7 +1760,7 @@ namespace TcpTest.ADL
                                     Convert.ToByte("06",16),Convert.ToByte(num),Convert.ToByte(probeindex),
                                     Convert.ToByte(tempcalib),Convert.ToByte(humcalib),Convert.ToByte("ff",16)
                             };
-            byte[] result = {
+            byte[] ack = {
                                     Convert.ToByte("81",16),Convert.ToByte("55",16),
                                     Convert.ToByte("55",16),Convert.ToByte("55",16)
                             };
@@ -1775,7 +1775,7 @@ namespace TcpTest.ADL
                     {
                         for (int i = 0; i < revalue.Length; i++)
                         {
-                            if (revalue[i] != result[i])
+                            if (revalue[i] != ack[i])
                             {
                                 b = false;
                             }
@@ -2172,10 +2172,10 @@ namespace TcpTest.ADL
         {
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
             clienttest.ReceiveTimeout = 5000;
-            string b = Convert.ToByte("81", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " ";
+            string ack = Convert.ToByte("81", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " " + Convert.ToByte("55", 16).ToString() + " ";
             if (clienttest.Connected == true)
             {
-                string size2 = "";
+                string reply = "";
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
                 try
                 {
@@ -2195,10 +2195,10 @@ namespace TcpTest.ADL
                 }
                 for (int i = 0; i < length; i++)
                 {
-                    size2 += result[i].ToString() + " ";
+                    reply += result[i].ToString() + " ";
                 }
                
-                if (size2 == b)
+                if (reply == ack)
                 {
                     return true;
                 }
@@ -2226,7 +2226,7 @@ namespace TcpTest.ADL
                           };
             int probe = 0;
             bytes[5] = Convert.ToByte(probe);
-            byte[] result = {
+            byte[] ack = {
                                 Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
                             };
@@ -2255,7 +2255,7 @@ namespace TcpTest.ADL
                   bool bl = true;
                   for (int i = 0; i < length; i++)
                   {
-                      if (value[i] != result[i])
+                      if (value[i] != ack[i])
                       {
                           bl = false;
                       }
@@ -2376,7 +2376,7 @@ namespace TcpTest.ADL
                 bytes[9] = Convert.ToByte(index3);
             }
 
-            byte[] result = {
+            byte[] ack = {
                                 Convert.ToByte("81",16),Convert.ToByte("55",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16)
                             };
@@ -2399,7 +2399,7 @@ namespace TcpTest.ADL
                 bool bl = length > 0;
                 for (int i = 0; i < length; i++)
                 {
-                    if (valuebytes[i] != result[i])
+                    if (valuebytes[i] != ack[i])
                     {
                         bl = false;
                     }
