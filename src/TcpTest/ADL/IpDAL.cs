@@ -348,54 +348,54 @@ namespace TcpTest.ADL
                     {
                         continue;
                     }
-                    int index = 0;
-                    int index1 = 0;
+                    int start = 0;
+                    int number = 0;
                     for (int i = 4; i < length - 5; i += 8)
                     {
-                        int index1a = i;
-                        index = index1a;
-                        int index2 = index1a + 8;
+                        int pos = i;
+                        start = pos;
+                        int end = pos + 8;
                         int xiaohuan = 0;
                         TcpTest.Model.TantouModel model = new TcpTest.Model.TantouModel();
-                        for (; index1a < index2; index1a++)
+                        for (; pos < end; pos++)
                         {
                             if (xiaohuan == 0)
                             {
-                                if (result[index] == 40)
+                                if (result[start] == 40)
                                 {
                                     model.TantouType = "DS18B20";
-                                    model.Tantouname = "B" + index1;
+                                    model.Tantouname = "B" + number;
                                     bcount++;
                                 }
-                                if (result[index] == 32)
+                                if (result[start] == 32)
                                 {
                                     model.TantouType = "AD";
-                                    model.Tantouname = "A" + index1;
+                                    model.Tantouname = "A" + number;
                                     ad++;
                                 }
-                                if (result[index] == 58)
+                                if (result[start] == 58)
                                 {
                                     model.TantouType = "PIO";
-                                    model.Tantouname = "P" + index1;
+                                    model.Tantouname = "P" + number;
                                     iocount++;
                                 }
                                 xiaohuan = 1;
 
                             }
 
-                            if (index1a + 1 == index2)
+                            if (pos + 1 == end)
                             {
-                                model.TantouId += result[index1a].ToString();
+                                model.TantouId += result[pos].ToString();
                             }
                             else
                             {
-                                model.TantouId += result[index1a].ToString() + "-";
+                                model.TantouId += result[pos].ToString() + "-";
                             }
 
                         }
 
 
-                        index1++;
+                        number++;
                         tantoulist.Add(model);
                     }
                 }
@@ -570,9 +570,9 @@ namespace TcpTest.ADL
                 {
                     int indexC = 0;
                     int index = 0;
-                    int index1a = 4;
+                    int pos = 4;
 
-                    for (; index < result[3]; index++, index1a += 2)
+                    for (; index < result[3]; index++, pos += 2)
                     {
                         TcpTest.Model.TantouModel model = null;
                         if (count == 0)
@@ -615,37 +615,37 @@ namespace TcpTest.ADL
                         {
                             if (model.TantouType == "DS18B20")
                             {
-                                if (result[index1a] <= 7)
+                                if (result[pos] <= 7)
                                 {
-                                    model.Tem = (((Convert.ToInt32(result[index1a]) * 256) + Convert.ToInt32(result[index1a + 1]))) * 0.0625;
+                                    model.Tem = (((Convert.ToInt32(result[pos]) * 256) + Convert.ToInt32(result[pos + 1]))) * 0.0625;
                                 }
                                 else
                                 {
-                                    model.Tem = (-1 * (65536 - ((Convert.ToInt32(result[index1a]) * 256) + (Convert.ToInt32(result[index1a + 1]))))) * 0.0625;
+                                    model.Tem = (-1 * (65536 - ((Convert.ToInt32(result[pos]) * 256) + (Convert.ToInt32(result[pos + 1]))))) * 0.0625;
                                 }
                             }
 
                         }
                         if (count == 2)
                         {
-                            if ((result[index1a + 1] & 4) == 0)
+                            if ((result[pos + 1] & 4) == 0)
                             {
                                 model.Iobanbei = "B";
                             }
-                            if ((result[index1a + 1] & 1) == 0)
+                            if ((result[pos + 1] & 1) == 0)
                             {
                                 model.Iobanbei = "A";
                             }
-                            model.Iostate = Convert.ToInt32(result[index1a + 1]);
+                            model.Iostate = Convert.ToInt32(result[pos + 1]);
                         }
                         if (count == 3)
                         {
                             if (model.TantouType == "FM75")
                             {
-                                if (result[index1a] < 128)
-                                    model.Tem = result[index1a] + ((result[index1a + 1] >> 4) & 15) * 0.0625 + model.Temxiaoyan;
+                                if (result[pos] < 128)
+                                    model.Tem = result[pos] + ((result[pos + 1] >> 4) & 15) * 0.0625 + model.Temxiaoyan;
                                 else
-                                    model.Tem = (result[index1a] - 256 + ((result[index1a + 1] >> 4) & 15) * 0.0625) + model.Temxiaoyan;
+                                    model.Tem = (result[pos] - 256 + ((result[pos + 1] >> 4) & 15) * 0.0625) + model.Temxiaoyan;
                             }
                         }
                         indexC++;
@@ -654,15 +654,15 @@ namespace TcpTest.ADL
                     {
                         int index3 = 0;
                         index = 0;
-                        index1a = 4;
-                        for (; index < result[3]; index++, index1a += 4)
+                        pos = 4;
+                        for (; index < result[3]; index++, pos += 4)
                         {
                             TcpTest.Model.TantouModel sh10model = slist[index3];
                             if (sh10model.TantouType == "SH10")
                             {
                                 double wen1 = 0;
-                                wen1 = (result[index1a] * 256 + result[index1a + 1]) * 0.01 - 40 + sh10model.Temxiaoyan;
-                                double hum = GetHUM(wen1, result[index1a + 2], result[index1a + 3]) + sh10model.HumCalib;
+                                wen1 = (result[pos] * 256 + result[pos + 1]) * 0.01 - 40 + sh10model.Temxiaoyan;
+                                double hum = GetHUM(wen1, result[pos + 2], result[pos + 3]) + sh10model.HumCalib;
                                 if (wen1 > 120)
                                 {
                                     sh10model.Shetemperrornum += 1;
