@@ -2493,14 +2493,14 @@ namespace TcpTest.ADL
         public static char[] GetBits(byte by)
         {
             string str = Convert.ToString(by, 2);
-            char[] b = new char[str.Length];
+            char[] bits = new char[str.Length];
             int index = 0;
             foreach (char c in str)
             {
-                b[b.Length - (index + 1)] = c;
+                bits[bits.Length - (index + 1)] = c;
                 index++;
             }
-            return b;
+            return bits;
         }
         /// <summary>
         /// 获得联动温度探头连接的继电器
@@ -2509,16 +2509,16 @@ namespace TcpTest.ADL
         /// <returns></returns>
         public static int zhuanhuan(string[] strs)
         {
-            int index1 = 0;
-            int index2 = 0;
+            int result = 0;
+            int i = 0;
             int[] value = new int[strs.Length];
-            while (index2 <= value.Length - 1)
+            while (i <= value.Length - 1)
             {
-                value[index2] = int.Parse(strs[index2]);
-                index1 = index1 * 2 + value[index2];
-                index2++;
+                value[i] = int.Parse(strs[i]);
+                result = result * 2 + value[i];
+                i++;
             }
-            return index1;
+            return result;
         }
         /// <summary>
         /// 获取设备的MAC地址byip
