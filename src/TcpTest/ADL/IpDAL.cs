@@ -979,10 +979,10 @@ namespace TcpTest.ADL
             {
                 byte[] result = new byte[4000];
                 int length = 0;
-                byte[] b = Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -998,10 +998,10 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    byte[] b1 = Encoding.Default.GetBytes("display configs!".ToCharArray());
+                    byte[] displaycommand = Encoding.Default.GetBytes("display configs!".ToCharArray());
                     try
                     {
-                        clienttest.Send(b1, b1.Length, SocketFlags.None);
+                        clienttest.Send(displaycommand, displaycommand.Length, SocketFlags.None);
                         Thread.Sleep(100);
                         length = clienttest.Receive(result);
                     }
@@ -1175,10 +1175,10 @@ namespace TcpTest.ADL
             {
                 string msg = "set device gateway:" + newgateway;
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
-                byte[] b = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1187,22 +1187,22 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b1 = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
+                byte[] setcommand = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
                 try
                 {
-                    clienttest.Send(b1, b1.Length, SocketFlags.None);
+                    clienttest.Send(setcommand, setcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b1);
+                    length = clienttest.Receive(setcommand);
                 }
                 catch (Exception)
                 {
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b2 = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
+                byte[] savecommand = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b2, b2.Length, SocketFlags.None);
+                    clienttest.Send(savecommand, savecommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1211,12 +1211,12 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);;
-                byte[] b3 = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
+                byte[] resetcommand = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b3, b3.Length, SocketFlags.None);
+                    clienttest.Send(resetcommand, resetcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b3);
+                    length = clienttest.Receive(resetcommand);
                 }
                 catch (Exception)
                 {
@@ -1257,10 +1257,10 @@ namespace TcpTest.ADL
             {
                 string msg = "set device gateway:" + Gateway;
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
-                byte[] b = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1269,22 +1269,22 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b1 = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
+                byte[] setcommand = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
                 try
                 {
-                    clienttest.Send(b1, b1.Length, SocketFlags.None);
+                    clienttest.Send(setcommand, setcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b1);
+                    length = clienttest.Receive(setcommand);
                 }
                 catch (Exception)
                 {
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b2 = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
+                byte[] savecommand = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b2, b2.Length, SocketFlags.None);
+                    clienttest.Send(savecommand, savecommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1293,12 +1293,12 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b3 = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
+                byte[] resetcommand = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b3, b3.Length, SocketFlags.None);
+                    clienttest.Send(resetcommand, resetcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b3);
+                    length = clienttest.Receive(resetcommand);
                 }
                 catch (Exception)
                 {
@@ -1329,10 +1329,10 @@ namespace TcpTest.ADL
             {
                 string msg = "set device netmask:" + netmask;
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
-                byte[] b = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1341,22 +1341,22 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b1 = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
+                byte[] setcommand = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
                 try
                 {
-                    clienttest.Send(b1, b1.Length, SocketFlags.None);
+                    clienttest.Send(setcommand, setcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b1);
+                    length = clienttest.Receive(setcommand);
                 }
                 catch (Exception)
                 {
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b2 = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
+                byte[] savecommand = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b2, b2.Length, SocketFlags.None);
+                    clienttest.Send(savecommand, savecommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1366,12 +1366,12 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b3 = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
+                byte[] resetcommand = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b3, b3.Length, SocketFlags.None);
+                    clienttest.Send(resetcommand, resetcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b3);
+                    length = clienttest.Receive(resetcommand);
                 }
                 catch (Exception)
                 {
@@ -1402,10 +1402,10 @@ namespace TcpTest.ADL
             {
                 string msg = "set host ipaddress:" + hostip;
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
-                byte[] b = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1415,12 +1415,12 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b1 = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
+                byte[] setcommand = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
                 try
                 {
-                    clienttest.Send(b1, b1.Length, SocketFlags.None);
+                    clienttest.Send(setcommand, setcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b1);
+                    length = clienttest.Receive(setcommand);
                 }
                 catch (Exception)
                 {
@@ -1428,10 +1428,10 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b2 = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
+                byte[] savecommand = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b2, b2.Length, SocketFlags.None);
+                    clienttest.Send(savecommand, savecommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -1440,12 +1440,12 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b3 = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
+                byte[] resetcommand = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b3, b3.Length, SocketFlags.None);
+                    clienttest.Send(resetcommand, resetcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
-                    length = clienttest.Receive(b3);
+                    length = clienttest.Receive(resetcommand);
                 }
                 catch (Exception)
                 {
@@ -1476,10 +1476,10 @@ namespace TcpTest.ADL
             {
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
                 string msg = "set device ipaddress:" + newip;
-                byte[] b = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
+                byte[] callcommand = System.Text.Encoding.Default.GetBytes("call obtafen!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b, b.Length, SocketFlags.None);
+                    clienttest.Send(callcommand, callcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                     Thread.Sleep(50);
@@ -1489,10 +1489,10 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b1 = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
+                byte[] setcommand = System.Text.Encoding.Default.GetBytes(msg.ToCharArray());
                 try
                 {
-                    clienttest.Send(b1, b1.Length, SocketFlags.None);
+                    clienttest.Send(setcommand, setcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                     Thread.Sleep(50);
@@ -1502,10 +1502,10 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b2 = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
+                byte[] savecommand = System.Text.Encoding.Default.GetBytes("save configs!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b2, b2.Length, SocketFlags.None);
+                    clienttest.Send(savecommand, savecommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                     Thread.Sleep(50);
@@ -1516,10 +1516,10 @@ namespace TcpTest.ADL
                     return false;
                 }
                 revalue += Encoding.ASCII.GetString(result, 0, length);
-                byte[] b3 = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
+                byte[] resetcommand = System.Text.Encoding.Default.GetBytes("device reset!".ToCharArray());
                 try
                 {
-                    clienttest.Send(b3, b3.Length, SocketFlags.None);
+                    clienttest.Send(resetcommand, resetcommand.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                     Thread.Sleep(50);
