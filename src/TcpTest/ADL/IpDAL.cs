@@ -1844,9 +1844,9 @@ namespace TcpTest.ADL
                     continue;
                 }
                 value = new byte[length];
-                for (int i1 = 0; i1 < length; i1++)
+                for (int j = 0; j < length; j++)
                 {
-                    value[i1] = result[i1];
+                    value[j] = result[j];
                 }
                 if (value[3] > 0)
                 {
