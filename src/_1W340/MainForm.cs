@@ -286,8 +286,8 @@ namespace _1W340
                     {
                         if (Properties.Settings.Default.HumiLower != "" && Properties.Settings.Default.HumiLower != null)
                         {
-                            double humuplimit = Convert.ToDouble(Properties.Settings.Default.HumiLower);
-                            if (tantou.Hum < humuplimit && tantou.Hum != null)
+                            double humlowlimit = Convert.ToDouble(Properties.Settings.Default.HumiLower);
+                            if (tantou.Hum < humlowlimit && tantou.Hum != null)
                             {
                                 shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                                     + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
@@ -303,8 +303,8 @@ namespace _1W340
                         }
                         if (Properties.Settings.Default.HumiUpper != "" && Properties.Settings.Default.HumiUpper != null)
                         {
-                            double humlowlimit = Convert.ToDouble(Properties.Settings.Default.HumiUpper);
-                            if (tantou.Hum > humlowlimit && tantou.Hum != null)
+                            double humuplimit = Convert.ToDouble(Properties.Settings.Default.HumiUpper);
+                            if (tantou.Hum > humuplimit && tantou.Hum != null)
                             {
                                 shengmsg += "ID:" + tantou.TantouId + "\tProbeName:" + tantou.Tantouname + "\tTemp:" + temp + "\tMaxTemp:" + maxtemp
                                     + "\tMinTemp:" + mintemp + "\t" + avgtemp + "\t";
