@@ -165,7 +165,7 @@ namespace _1W340
         /// IP检测
         /// </summary>
         /// <returns></returns>
-        public bool checkip()
+        public bool IsInvalidIp()
         {
             bool result = false;
             if (this.txtip.Text == "")
@@ -210,7 +210,7 @@ namespace _1W340
         private void button1_Click(object sender, EventArgs e)
         {
             //判断IP格式是否正确
-            if (!checkip())
+            if (!IsInvalidIp())
             {
                 btnSave.Enabled = false;
                 //和旧IP地址一样 不修改

@@ -103,7 +103,7 @@ namespace _1W340
         /// <summary>
         /// 输入检测
         /// </summary>
-        public bool checkip()
+        public bool IsInvalidIp()
         {
             bool result = false;
             if (this.txtvalue.Text.Trim() == "")
@@ -130,7 +130,7 @@ namespace _1W340
                 else MessageBox.Show("请选择设备");
                 return;
             }
-            if (checkip()) return;
+            if (IsInvalidIp()) return;
             btnSave.Enabled = false;
             bool isok = true;
             //和旧值一样 不修改
