@@ -332,11 +332,9 @@ namespace _1W340
         /// <param name="newip"></param>
         public void UpdateForm(string oldip, string newip,TcpTest.Model.DeviceModel device)
         {
-            Form frm;
             #region 日志窗口
-            foreach (Form item in TcpTest.Model.LogForm.loglist)
+            foreach (Form frm in TcpTest.Model.LogForm.loglist)
             {
-                frm = item;
                 if (frm.Name == oldip)
                 {
                     frm.Name = newip;
@@ -348,9 +346,8 @@ namespace _1W340
             #endregion
 
             #region 曲线窗口
-            foreach (Form item in TcpTest.Model.LogForm.curlist)
+            foreach (Form frm in TcpTest.Model.LogForm.curlist)
             {
-                frm = item;
                 if (frm.Name == oldip)
                 {
                     frm.Name = newip;
@@ -362,9 +359,8 @@ namespace _1W340
             #endregion
 
             #region 实时温度窗口
-            foreach (Form item in TcpTest.Model.LogForm.shilist)
+            foreach (Form frm in TcpTest.Model.LogForm.shilist)
             {
-                frm = item;
                 if (frm.Name == oldip)
                 {
                     frm.Name = newip;
