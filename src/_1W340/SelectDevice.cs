@@ -158,7 +158,7 @@ namespace _1W340
             {
                 int reclen = ns.EndRead(iar);
                 int Wirehead = 0;//有线有无探头标记
-                int Wireless = 0;
+                int start = 0;
                 int AD = 0;
                 int PIO = 0;
                 for (int i = 4; i < reclen - 5; i += 8)
@@ -166,27 +166,27 @@ namespace _1W340
                     int j = i;
 
                     #region 赋值
-                    Wireless = j;
-                    int m = j + 8;
+                    start = j;
+                    int end = j + 8;
                     int ff = 0;
                     TantouModel dd = new TantouModel();
-                    for (; j < m; j++)
+                    for (; j < end; j++)
                     {
                         if (ff == 0)
                         {
-                            if (refdata[Wireless] == 0x28)
+                            if (refdata[start] == 0x28)
                             {
                                 dd.TantouType = "DS18B20";
                                 dd.Tantouname = "B" + Wirehead;
                                 Wirehead++;
                             }
-                            if (refdata[Wireless] == 0x20)
+                            if (refdata[start] == 0x20)
                             {
                                 dd.TantouType = "AD";
                                 dd.Tantouname = "A" + AD;
                                 AD++;
                             }
-                            if (refdata[Wireless] == 0x3A)
+                            if (refdata[start] == 0x3A)
                             {
                                 dd.TantouType = "PIO";
                                 dd.Tantouname = "P" + PIO;
