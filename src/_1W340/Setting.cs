@@ -472,13 +472,11 @@ namespace _1W340
                 }
                 if (txthumimax.Text.Trim() != "")
                 {
-                    double b = Convert.ToDouble(txthumimax.Text.Trim());
-                    Settings.Default.HumiUpper = b.ToString();
+                    Settings.Default.HumiUpper = Convert.ToDouble(txthumimax.Text.Trim()).ToString();
                 }
                 if (txthumimin.Text.Trim() != "")
                 {
-                    double b = Convert.ToDouble(txthumimin.Text.Trim());
-                    Settings.Default.HumiLower = b.ToString();
+                    Settings.Default.HumiLower = Convert.ToDouble(txthumimin.Text.Trim()).ToString();
 
                 }
                 Settings.Default.Save();
