@@ -19,7 +19,7 @@ namespace TEMPerV21
 {
     public partial class Email : Form
     {
-        private static Boolean exietsstmp = false;
+        private static Boolean defaultsmtp = false;
         private EvleNoHelp help = new EvleNoHelp();//创建helper实例
 
         public Email()
@@ -787,7 +787,7 @@ namespace TEMPerV21
             Settings.Default.Save();
             if (Settings.Default.popsmtp != null && Settings.Default.popsmtp != "")
             {
-                exietsstmp = false;
+                defaultsmtp = false;
             }
             if (Settings.Default.Language)
             {
@@ -1004,7 +1004,7 @@ namespace TEMPerV21
         {
             if (Settings.Default.popsmtp == null || Settings.Default.popsmtp == "")
             {
-                exietsstmp = true;
+                defaultsmtp = true;
             }
             else
             {
@@ -1351,7 +1351,7 @@ namespace TEMPerV21
 
         private void textBox4_Click(object sender, EventArgs e)
         {
-            if (exietsstmp == true)
+            if (defaultsmtp == true)
             {
                 textBox4.Text = null;
             }
@@ -1367,11 +1367,11 @@ namespace TEMPerV21
             if (textBox4.Text == "" || textBox4.Text == null)
             {
                 textBox4.Text = "smtp.163.com";
-                exietsstmp = true;
+                defaultsmtp = true;
             }
             else
             {
-                exietsstmp = false;
+                defaultsmtp = false;
             }
         }
               
