@@ -30,12 +30,12 @@ namespace TEMPerV21
         public MainForm mainform = null;
 
         //初始判断数
-        private int ii = 0,jj=0;
+        private int sentcount = 0,failcount=0;
         //改变进度的值
-        public void changeText(Label lblTxt,int ii,int jj)
+        public void changeText(Label lblTxt,int sentcount,int failcount)
         {
             this.progressBar_emailRemain.Value = 0;
-            lblTxt.Text = Convert.ToString(ii)+"/"+Convert.ToString(ii+jj);
+            lblTxt.Text = Convert.ToString(sentcount)+"/"+Convert.ToString(sentcount+failcount);
         }
 
         //发送报警邮件
@@ -231,20 +231,20 @@ namespace TEMPerV21
                 theclient.Credentials = new NetworkCredential(email, password);
                 theclient.DeliveryMethod = SmtpDeliveryMethod.Network;
                 theclient.Send(Message);
-                ii += 1;
+                sentcount += 1;
             }
             catch (SmtpException)
             {
-                jj += 1;              
+                failcount += 1;              
             }
             catch (Exception)
             {
-                jj += 1;               
+                failcount += 1;               
             }
             finally
             {
                 changeUIValue u = new changeUIValue(changeText);
-                this.Invoke(u, new object[] { lb_allmail, ii, jj });
+                this.Invoke(u, new object[] { lb_allmail, sentcount, failcount });
             }
             
         }
@@ -420,20 +420,20 @@ namespace TEMPerV21
                 theclient.Credentials = new NetworkCredential(email, password);
                 theclient.DeliveryMethod = SmtpDeliveryMethod.Network;
                 theclient.Send(Message);
-                ii +=1;
+                sentcount +=1;
             }
             catch (SmtpException)
             {
-                jj += 1;              
+                failcount += 1;              
             }
             catch (Exception)
             {
-                jj += 1;                
+                failcount += 1;                
             }
             finally
             {
                 changeUIValue u = new changeUIValue(changeText);
-                this.Invoke(u, new object[] { lb_allmail, ii, jj });
+                this.Invoke(u, new object[] { lb_allmail, sentcount, failcount });
             }
         }
 

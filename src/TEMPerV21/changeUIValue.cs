@@ -2,5 +2,5 @@ using System.Windows.Forms;
 
 namespace TEMPerV21
 {
-    public delegate void changeUIValue(Label lblTxt, int ii, int jj);
+    public delegate void changeUIValue(Label lblTxt, int sentcount, int failcount);
 }
