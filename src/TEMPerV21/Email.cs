@@ -45,24 +45,24 @@ namespace TEMPerV21
             string email = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();//发件箱用户名
             string password = tbx_sendEMailPassword.Text.Trim();//发件箱密码
 
-            string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
-            string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
+            string toemail = tbx_receviceEmailName.Text.Trim();//收件邮箱
+            string toemail2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
             string title = "1W340: " + tBx_sendName.Text;//邮件标题
             MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
-            if (temp1 != "" && temp2 != "")
+            if (toemail != "" && toemail2 != "")
             {
-                string temp3 = temp1 + "," + temp2;
+                string temp3 = toemail + "," + toemail2;
                 Message.To.Add(temp3); 
             }
-            else if(temp1 != "")
+            else if(toemail != "")
             {
-                Message.To.Add(temp1);  
+                Message.To.Add(toemail);  
             }
-            else if (temp2 != "")
+            else if (toemail2 != "")
             {
-                Message.To.Add(temp2);  
+                Message.To.Add(toemail2);  
             }
 
             Message.From = From;
@@ -183,24 +183,24 @@ namespace TEMPerV21
             string email = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();//发件箱用户名
             string password = tbx_sendEMailPassword.Text.Trim();//发件箱密码
 
-            string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
-            string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
+            string toemail = tbx_receviceEmailName.Text.Trim();//收件邮箱
+            string toemail2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
             string title = "1W340: " + tBx_sendName.Text;//邮件标题
             MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
-            if (temp1 != "" && temp2 != "")
+            if (toemail != "" && toemail2 != "")
             {
-                string temp3 = temp1 + "," + temp2;
+                string temp3 = toemail + "," + toemail2;
                 Message.To.Add(temp3);
             }
-            else if (temp1 != "")
+            else if (toemail != "")
             {
-                Message.To.Add(temp1);
+                Message.To.Add(toemail);
             }
-            else if (temp2 != "")
+            else if (toemail2 != "")
             {
-                Message.To.Add(temp2);
+                Message.To.Add(toemail2);
             }
 
             Message.From = From;
@@ -365,24 +365,24 @@ namespace TEMPerV21
             string email = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();//发件箱用户名
             string password = tbx_sendEMailPassword.Text.Trim();//发件箱密码
 
-            string temp1 = tbx_receviceEmailName.Text.Trim();//收件邮箱
-            string temp2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
+            string toemail = tbx_receviceEmailName.Text.Trim();//收件邮箱
+            string toemail2 = tbx_receviceEmailName2.Text.Trim();//收件邮箱2
 
             string title = "1W340: " + tBx_sendName.Text;//邮件标题
             MailAddress From = new MailAddress(email, title, System.Text.Encoding.Default);//发件人显示名称
 
-            if (temp1 != "" && temp2 != "")
+            if (toemail != "" && toemail2 != "")
             {
-                string temp3 = temp1 + "," + temp2;
+                string temp3 = toemail + "," + toemail2;
                 Message.To.Add(temp3);
             }
-            else if (temp1 != "")
+            else if (toemail != "")
             {
-                Message.To.Add(temp1);
+                Message.To.Add(toemail);
             }
-            else if (temp2 != "")
+            else if (toemail2 != "")
             {
-                Message.To.Add(temp2);
+                Message.To.Add(toemail2);
             }
              
             Message.From = From;
