@@ -53,8 +53,7 @@ namespace TEMPerV21
 
             if (toemail != "" && toemail2 != "")
             {
-                string temp3 = toemail + "," + toemail2;
-                Message.To.Add(temp3); 
+                Message.To.Add(toemail + "," + toemail2); 
             }
             else if(toemail != "")
             {
@@ -191,8 +190,7 @@ namespace TEMPerV21
 
             if (toemail != "" && toemail2 != "")
             {
-                string temp3 = toemail + "," + toemail2;
-                Message.To.Add(temp3);
+                Message.To.Add(toemail + "," + toemail2);
             }
             else if (toemail != "")
             {
@@ -373,8 +371,7 @@ namespace TEMPerV21
 
             if (toemail != "" && toemail2 != "")
             {
-                string temp3 = toemail + "," + toemail2;
-                Message.To.Add(temp3);
+                Message.To.Add(toemail + "," + toemail2);
             }
             else if (toemail != "")
             {
