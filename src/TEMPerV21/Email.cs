@@ -241,8 +241,7 @@ namespace TEMPerV21
             }
             finally
             {
-                changeUIValue u = new changeUIValue(changeText);
-                this.Invoke(u, new object[] { lb_allmail, sentcount, failcount });
+                this.Invoke(new changeUIValue(changeText), new object[] { lb_allmail, sentcount, failcount });
             }
             
         }
@@ -429,8 +428,7 @@ namespace TEMPerV21
             }
             finally
             {
-                changeUIValue u = new changeUIValue(changeText);
-                this.Invoke(u, new object[] { lb_allmail, sentcount, failcount });
+                this.Invoke(new changeUIValue(changeText), new object[] { lb_allmail, sentcount, failcount });
             }
         }
 
@@ -979,8 +977,7 @@ namespace TEMPerV21
         {
             try
             {
-                xianshijindu st = new xianshijindu(jindu);
-                this.Invoke(st);
+                this.Invoke(new xianshijindu(jindu));
             }
             catch (Exception)
             {
