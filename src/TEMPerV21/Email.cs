@@ -518,9 +518,9 @@ namespace TEMPerV21
         /// <summary>
         /// 判断邮箱中各个值是否有合法性
         /// </summary>
-        /// <param name="i"></param>
+        /// <param name="msgmode"></param>
         /// <returns></returns>
-        public Boolean checkemail(int i)
+        public Boolean checkemail(int msgmode)
         {
             if (this.textBox5.Text == "")
             {
@@ -604,7 +604,7 @@ namespace TEMPerV21
                     {
                         timer_1s.Enabled = false;
                     }
-                    if(i==0)
+                    if(msgmode==0)
                     {
                         if (Settings.Default.Language)
                         {
@@ -653,7 +653,7 @@ namespace TEMPerV21
                             {
                                 timer_1s.Enabled = false;
                             }
-                            if (i == 0)
+                            if (msgmode == 0)
                             {
                                 if (Settings.Default.Language)
                                 {
@@ -695,7 +695,7 @@ namespace TEMPerV21
                             {
                                 timer_1s.Enabled = false;
                             }
-                            if (i == 0)
+                            if (msgmode == 0)
                             {
                                 if (Settings.Default.Language)
                                 {
@@ -737,7 +737,7 @@ namespace TEMPerV21
                 {
                     timer_1s.Enabled = false;
                 }
-                if (i == 0)
+                if (msgmode == 0)
                 {
                     if (Settings.Default.Language)
                     {
