@@ -79,7 +79,7 @@ namespace TEMPerV21
               try
               {
                   //save msn name
-                  _1W340.Properties.Settings.Default.MSNname = MSNname.Text.ToString();
+                  _1W340.Properties.Settings.Default.MSNname = MSNname.Text;
                   _1W340.Properties.Settings.Default.Save();
                   //check net is avaiable ?
                   int dwFlag = 0;
@@ -209,9 +209,9 @@ namespace TEMPerV21
               if (checkBox_msnAutoLogin.Checked)
               {
                   _1W340.Properties.Settings.Default.MSNAutoLogin = true;
-                  _1W340.Properties.Settings.Default.MSNname = MSNname.Text.ToString();
+                  _1W340.Properties.Settings.Default.MSNname = MSNname.Text;
                   //密码按当前用户加密后保存
-                  _1W340.Properties.Settings.Default.MSNpassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(MSNpassword.Text.ToString()), null, DataProtectionScope.CurrentUser));
+                  _1W340.Properties.Settings.Default.MSNpassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(MSNpassword.Text), null, DataProtectionScope.CurrentUser));
                   _1W340.Properties.Settings.Default.Save();
               }
               else
