@@ -145,7 +145,7 @@ namespace _1W340
             foreach (TantouModel tantou in deivce.Tantoulist)
             {
                 bool bl = false;
-                bool isdata = false;
+                bool iserror = false;
                 if (tantou.Tem >= -50 && tantou.Tem <= 120)
                 {
                     if (!Properties.Settings.Default.Units)
@@ -175,13 +175,13 @@ namespace _1W340
                     maxtemp = "error";
                     mintemp = "error";
                     avgtemp = "error";
-                    isdata = true;
+                    iserror = true;
                 }
                 if (Properties.Settings.Default.EmailDelimit)
                 {
                     if (tantou.AlarmValue != null)
                     {
-                        if (!isdata)
+                        if (!iserror)
                         {
                             if (tantou.Tem > (double)tantou.AlarmValue && tantou.AlarmValue != null)
                             {
@@ -201,7 +201,7 @@ namespace _1W340
                     }
                     if (tantou.DelayValue != null)
                     {
-                        if (!isdata)
+                        if (!iserror)
                         {
                             if (tantou.Tem < (double)tantou.DelayValue && tantou.DelayValue != null)
                             {
