@@ -1725,10 +1725,10 @@ namespace _1W340
             RadioButton btn = (RadioButton)sender;
             bool bl = btn.Checked;
             DeviceModel device = IpDAL.GetDeviceModelByIp(btn.Tag.ToString());
-            bool timeNum = false;
+            bool timerRunning = false;
             if (RealTempTimer.Enabled)
             {
-                timeNum = true;
+                timerRunning = true;
                 RealTempTimer.Enabled = false;
             }
             if (thread != null)
@@ -1765,7 +1765,7 @@ namespace _1W340
             {
                 btn.Checked = bl;
             }
-            if (timeNum) RealTempTimer.Enabled = true;
+            if (timerRunning) RealTempTimer.Enabled = true;
         }
         /// <summary>
         /// 关闭继电器
@@ -1776,10 +1776,10 @@ namespace _1W340
             RadioButton btn = (RadioButton)sender;
             bool bl = btn.Checked;
             DeviceModel device = IpDAL.GetDeviceModelByIp(btn.Tag.ToString());
-            bool timeNum = false;
+            bool timerRunning = false;
             if (RealTempTimer.Enabled)
             {
-                timeNum = true;
+                timerRunning = true;
                 RealTempTimer.Enabled = false;
             }
             if (thread != null)
@@ -1820,7 +1820,7 @@ namespace _1W340
             {
                 btn.Checked = bl;
             }
-            if (timeNum) RealTempTimer.Enabled = true;
+            if (timerRunning) RealTempTimer.Enabled = true;
         }
         public static TreeNode node = null;
         /// <summary>
