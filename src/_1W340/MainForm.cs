@@ -1439,18 +1439,18 @@ namespace _1W340
             }
             if (!loadbl)
             {
-                int num;
+                int temnum;
                 if (device.Tantoulist != null)
                 {
                     foreach (TantouModel ts in device.Tantoulist)
                     {
-                        num = Curve.AddSeries(TeeChart.ESeriesClass.scFastLine);
+                        temnum = Curve.AddSeries(TeeChart.ESeriesClass.scFastLine);
                         if (ts.ProbeUserName == null)
-                            Curve.Series(num).Title = ts.Tantouname;
+                            Curve.Series(temnum).Title = ts.Tantouname;
                         else
-                            Curve.Series(num).Title = ts.ProbeUserName;
+                            Curve.Series(temnum).Title = ts.ProbeUserName;
 
-                        Curve.Series(num).LabelsSource = ts.TantouId;
+                        Curve.Series(temnum).LabelsSource = ts.TantouId;
                         if (device.Sht10Count > 0)
                         {
                             int humnum = CurveHum.AddSeries(TeeChart.ESeriesClass.scFastLine);
@@ -1458,7 +1458,7 @@ namespace _1W340
                             {
                                 CurveHum.Series(humnum).Title = ts.Tantouname;
                             }
-                            CurveHum.Series(num).LabelsSource = ts.TantouId;
+                            CurveHum.Series(temnum).LabelsSource = ts.TantouId;
                         }
                     }
                 }
