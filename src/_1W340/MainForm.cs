@@ -757,15 +757,13 @@ namespace _1W340
         private void timerload_Tick(object sender, EventArgs e)
         {
             timerload.Enabled = false;
-            string Mac;
             foreach (DeviceModel device in ArryModel.devicelist)
             {
                 try
                 {
                     if (device.MAC == null || device.MAC == "")
                     {
-                        Mac = DBHerpal.GetRemoteMac(device.Ip);
-                        device.MAC = Mac;
+                        device.MAC = DBHerpal.GetRemoteMac(device.Ip);
                     }
                     LoadLog(device);
                     if (Properties.Settings.Default.IsOneForm)
@@ -2635,13 +2633,11 @@ namespace _1W340
                                         string[] temp = probenode.InnerText.Split(',');
                                         if (temp[0] != " ")
                                         {
-                                            double shi = Convert.ToDouble(temp[0]);
-                                            probe.AlarmValue = shi;
+                                            probe.AlarmValue = Convert.ToDouble(temp[0]);
                                         }
                                         if (temp[1] != " ")
                                         {
-                                            double shi = Convert.ToDouble(temp[1]);
-                                            probe.DelayValue = shi;
+                                            probe.DelayValue = Convert.ToDouble(temp[1]);
                                         }
                                         if (probenode.Attributes["HumiLowerlimit"].Value != "")
                                         {
@@ -3286,8 +3282,7 @@ namespace _1W340
             }
             try
             {
-                bool ism = XMLOperating.changnode(xmlurl);
-                if (ism)
+                if (XMLOperating.changnode(xmlurl))
                 {
                     UpdateFormText(device);
                     UpdateToolStrip(device);
@@ -3839,8 +3834,7 @@ namespace _1W340
                     key.Add(k);
                     string newkey = k.Replace(ip, newip);
                     ArryModel.gvrows[k].Cells[1].Value = newip;
-                    DataGridViewRow row = ArryModel.gvrows[k];
-                    dicrow.Add(newkey, row);
+                    dicrow.Add(newkey, ArryModel.gvrows[k]);
                 }
             }
             foreach (string k in key)
@@ -3849,8 +3843,7 @@ namespace _1W340
             }
             foreach (string k in dicrow.Keys)
             {
-                DataGridViewRow row = dicrow[k];
-                ArryModel.gvrows.Add(k, row);
+                ArryModel.gvrows.Add(k, dicrow[k]);
             }
         }
         public void UpdateRealTemp(DeviceModel device)
