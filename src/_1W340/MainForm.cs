@@ -463,7 +463,6 @@ namespace _1W340
             string str = null;
             for (int ii = 0; ii < o.Length / 3; ii++)
             {
-                int cs = 0;
                 for (; index < o.Length; index++)
                 {
                     if (counts > 2)
@@ -476,7 +475,6 @@ namespace _1W340
                         str = str + o[index].ToString() + "\t";
                     else
                         str = str + o[index].ToString() + "\t\t";
-                    cs++;
                     counts++;
                 }
             }
@@ -2700,7 +2698,6 @@ namespace _1W340
             {
             }
             createFile();
-            bool bl = RealTempTimer.Enabled;//启动实时温度
             RealTempTimer.Interval = Properties.Settings.Default.TimeLag * 1000;
             btnStop.Enabled = false;
             btnStart.Enabled = false;
