@@ -182,13 +182,11 @@ namespace _1W340.ADL
                                 string[] valueandtime = node.InnerText.Split(',');
                                 if (valueandtime[0] != " ")
                                 {
-                                    double alarm = Convert.ToDouble(valueandtime[0]);
-                                    tantou.AlarmValue = alarm;
+                                    tantou.AlarmValue = Convert.ToDouble(valueandtime[0]);
                                 }
                                 if (valueandtime[1] != " ")
                                 {
-                                    double delay = Convert.ToDouble(valueandtime[1]);
-                                    tantou.DelayValue = delay;
+                                    tantou.DelayValue = Convert.ToDouble(valueandtime[1]);
                                 }
                                 if (node.Attributes["HumiLowerlimit"].Value != "")
                                 {
@@ -234,13 +232,11 @@ namespace _1W340.ADL
                                         string[] valueandtime = node.InnerText.Split(',');
                                         if (valueandtime[0] != " ")
                                         {
-                                            double alarm = Convert.ToDouble(valueandtime[0]);
-                                            tantou.AlarmValue = alarm;
+                                            tantou.AlarmValue = Convert.ToDouble(valueandtime[0]);
                                         }
                                         if (valueandtime[1] != " ")
                                         {
-                                            double delay = Convert.ToDouble(valueandtime[1]);
-                                            tantou.DelayValue = delay;
+                                            tantou.DelayValue = Convert.ToDouble(valueandtime[1]);
                                         }
                                         if (node.Attributes["HumiLowerlimit"].Value != "")
                                         {
@@ -385,9 +381,8 @@ namespace _1W340.ADL
                     if (device.DeviceName != null)
                         xmlnode.Attributes["DeviceName"].Value = device.DeviceName;
 
-                    foreach (TantouModel tantou in device.Tantoulist)
+                    foreach (TantouModel itantou in device.Tantoulist) //测温探头
                     {
-                        TantouModel itantou = tantou; //测温探头
                         if (itantou != null && (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675"))
                         {
                             bool isexist = false;
@@ -501,9 +496,8 @@ namespace _1W340.ADL
                     deviceelement.SetAttribute("IP", device.Ip);
                     if (device.DeviceName != null) deviceelement.SetAttribute("DeviceName", device.DeviceName);
                     else deviceelement.SetAttribute("DeviceName", "");
-                    foreach (TantouModel tantou in device.Tantoulist)
+                    foreach (TantouModel itantou in device.Tantoulist) //测温探头
                     {
-                        TantouModel itantou = tantou; //测温探头
                         if (itantou != null)
                         {
                             if (itantou.TantouType == "DS18B20" || itantou.TantouType == "FM75" || itantou.TantouType == "SH10" || itantou.TantouType == "Max6675")
