@@ -574,8 +574,8 @@ namespace _1W340
                     device.Logid += 1;
                     logId = device.Logid;
                     o[0] = logId;
-                    int yy = gv.Rows.Add(o);
-                    gv.Rows[yy].Selected = true;
+                    int row = gv.Rows.Add(o);
+                    gv.Rows[row].Selected = true;
                     gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                 }
                 else if (Properties.Settings.Default.MaxLogNum < device.Logid + 1)
@@ -600,8 +600,8 @@ namespace _1W340
                         device.Logid += 1;
                         logId = device.Logid;
                         o[0] = logId;
-                        int yy = gv.Rows.Add(o);
-                        gv.Rows[yy].Selected = true;
+                        int row = gv.Rows.Add(o);
+                        gv.Rows[row].Selected = true;
                         gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                     }
                 }
@@ -611,8 +611,8 @@ namespace _1W340
                     device.Logid += 1;
                     logId = device.Logid;
                     o[0] = logId;
-                    int yy = gv.Rows.Add(o);
-                    gv.Rows[yy].Selected = true;
+                    int row = gv.Rows.Add(o);
+                    gv.Rows[row].Selected = true;
                     gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                 }
                 if (Properties.Settings.Default.WriteDataText)
