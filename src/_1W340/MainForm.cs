@@ -1308,29 +1308,29 @@ namespace _1W340
             {
                 foreach (TantouModel ts in device.Tantoulist)
                 {
-                    var dd = 0;
+                    var column = 0;
                     if (device.Sht10Count == 0)
                     {
                         if (ts.ProbeUserName == null)
-                            dd = gv.Columns.Add(ts.TantouId, ts.Tantouname);
+                            column = gv.Columns.Add(ts.TantouId, ts.Tantouname);
                         else
-                            dd = gv.Columns.Add(ts.TantouId, ts.ProbeUserName);
+                            column = gv.Columns.Add(ts.TantouId, ts.ProbeUserName);
                     }
                     else
                     {
                         if (ts.ProbeUserName == null)
                         {
-                            dd = gv.Columns.Add(ts.TantouId + "-Temp", ts.Tantouname + "-Temp");
-                            dd = gv.Columns.Add(ts.TantouId + "-Hum", ts.Tantouname + "-Hum");
+                            column = gv.Columns.Add(ts.TantouId + "-Temp", ts.Tantouname + "-Temp");
+                            column = gv.Columns.Add(ts.TantouId + "-Hum", ts.Tantouname + "-Hum");
                         }
                         else
                         {
-                            dd = gv.Columns.Add(ts.TantouId + "-Temp", ts.ProbeUserName + "-Temp");
-                            dd = gv.Columns.Add(ts.TantouId + "-Hum", ts.ProbeUserName + "-Hum");
+                            column = gv.Columns.Add(ts.TantouId + "-Temp", ts.ProbeUserName + "-Temp");
+                            column = gv.Columns.Add(ts.TantouId + "-Hum", ts.ProbeUserName + "-Hum");
                         }
                     }
 
-                    gv.Columns[dd].Width = 74;
+                    gv.Columns[column].Width = 74;
                 }
             }
             form.Controls.Add(gv);
