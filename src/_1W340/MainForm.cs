@@ -1977,19 +1977,19 @@ namespace _1W340
             }
             SelNode sel = new SelNode(SelectNode);
             this.Invoke(sel, new object[] { deviceindex });
-            string ss = "";
+            string msg = "";
             DeviceModel device = null;
             try
             {
                 device = ArryModel.devicelist[deviceindex];
 
                 //获取温度
-                IpDAL.GetTem(device, ref ss);
+                IpDAL.GetTem(device, ref msg);
                 if (device.Type == "B" || device.Type == "D")
                     getRelayInfo(device);
                 labelText lblt = new labelText(SetConntionCount);
                 this.Invoke(lblt, IpDAL.conncount, IpDAL.truecount);
-                if (ss != "")//网络错误
+                if (msg != "")//网络错误
                 {
                     if (Properties.Settings.Default.RealtimedataModel)
                     {
