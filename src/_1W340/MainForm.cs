@@ -2316,10 +2316,10 @@ namespace _1W340
                                     {
                                         if (!Properties.Settings.Default.Units)
                                         {
-                                            double st1 = 32 + device.Mintem * canshu;
-                                            double st2 = 32 + device.Maxtem * canshu;
+                                            double mintemp = 32 + device.Mintem * canshu;
+                                            double maxtemp = 32 + device.Maxtem * canshu;
                                             double temp = 32 + ts.Tem * canshu;
-                                            Curve.Axis.Left.SetMinMax(st1 - 3, st2 + 3);
+                                            Curve.Axis.Left.SetMinMax(mintemp - 3, maxtemp + 3);
                                             Curve.Series(ii).AddXY(ts.Hang, temp, System.DateTime.Now.ToString("HH-mm-ss"), 5);
                                             ts.Hang++;
                                         }
@@ -2345,10 +2345,10 @@ namespace _1W340
                                     {
                                         if (!Properties.Settings.Default.Units)
                                         {
-                                            double st1 = 32 + device.Mintem * canshu;
-                                            double st2 = 32 + device.Maxtem * canshu;
+                                            double mintemp = 32 + device.Mintem * canshu;
+                                            double maxtemp = 32 + device.Maxtem * canshu;
                                             double temp = 32 + ts.Tem * canshu;
-                                            Curve.Axis.Left.SetMinMax(st1 - 3, st2 + 3);
+                                            Curve.Axis.Left.SetMinMax(mintemp - 3, maxtemp + 3);
                                             Curve.Series(ii).AddXY(ts.Hang, temp, System.DateTime.Now.ToString("HH-mm-ss"), 5);
                                         }
                                         else
