@@ -3353,10 +3353,10 @@ namespace _1W340
                     AxTChart cu = (AxTChart)(fm.Controls.Find("Curve", false)[0]);
                     for (int ii = 0; ii < cu.SeriesCount; ii++)
                     {
-                        string ss = cu.Series(ii).LabelsSource;
+                        string key = cu.Series(ii).LabelsSource;
                         foreach (TantouModel tantou in device.Tantoulist)
                         {
-                            if (tantou.TantouId == ss)
+                            if (tantou.TantouId == key)
                             {
                                 if (tantou.ProbeUserName == null)
                                 {
