@@ -41,8 +41,7 @@ namespace _1W340.ADL
                     if (!IsExitsIP(ip))
                     {
                         MainFormShow show = new MainFormShow(ShowRictText);
-                        DeviceModel device = new DeviceModel(ip, 5200);
-                        mainform.Invoke(show, device);
+                        mainform.Invoke(show, new DeviceModel(ip, 5200));
                         if (AddDevice.CkeckSocket(ip))
                         {
                             Thread.Sleep(1000);
@@ -102,8 +101,7 @@ namespace _1W340.ADL
                 else mainform.tbxmessage.Text = ("Finished loading,to find"+ArryModel.devicelist.Count + " devices.\n");
 
                 mainform.tbxmessage.ForeColor = tbxfont;
-                string datestr = DateDiff(datatime, DateTime.Now);
-                mainform.tbxmessage.AppendText(datestr);
+                mainform.tbxmessage.AppendText(DateDiff(datatime, DateTime.Now));
             }
         }
         #region 用时计算
