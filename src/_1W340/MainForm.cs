@@ -451,8 +451,7 @@ namespace _1W340
 
         public void setvalue(string ip, string msg)
         {
-            string str = DateTime.Now.ToString() + ":" + ip + ":" + msg + "\n";
-            tbxmessage.Text = str;
+            tbxmessage.Text = DateTime.Now.ToString() + ":" + ip + ":" + msg + "\n";
         }
 
         public void changrichtext(RichTextBox tichtextbox, Object[] o)
@@ -3812,11 +3811,9 @@ namespace _1W340
                     key.Add(k);
                 }
             }
-            DataGridViewRow row;
             foreach (string k in key)
             {
-                row = ArryModel.gvrows[k];
-                gvtest.rowUnitView1.Rows.Remove(row);
+                gvtest.rowUnitView1.Rows.Remove(ArryModel.gvrows[k]);
                 ArryModel.gvrows.Remove(k);
             }
         }
