@@ -663,8 +663,8 @@ namespace _1W340
                 }
                 try
                 {
-                    int rows = gv.Rows.Add(objarr);
-                    gv.Rows[rows].Selected = true;
+                    int row = gv.Rows.Add(objarr);
+                    gv.Rows[row].Selected = true;
                     gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                 }
                 catch (Exception e)
