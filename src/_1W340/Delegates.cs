@@ -7,7 +7,7 @@ namespace _1W340
     public delegate void cleargv(DataGridView gv1, DataGridView gv2);
     public delegate void bindtreiw();
     public delegate void set(string ip, string msg);
-    public delegate void changgv(DeviceModel device, DataGridView gv, Object[] o, Object[] oo);
+    public delegate void changgv(DeviceModel device, DataGridView gv, Object[] logrow, Object[] filerow);
     public delegate void changgv1(DataGridView gv, Object[] o);
     public delegate void changlbl(RadioButton radio0, RadioButton radio1, Label lbl1, Label kongzhi, Label lblbaojin, Label lblchizhi, string lbltext1, string lbltext2, DeviceModel device);
     public delegate void newchangRtext(RichTextBox richtextbox, string[] strs, int shcount);

@@ -555,8 +555,8 @@ namespace _1W340
         /// 更改记录窗体
         /// </summary>
         /// <param name="gv"></param>
-        /// <param name="o"></param>
-        public void chang(DeviceModel device, DataGridView gv, object[] o, object[] oo)
+        /// <param name="logrow"></param>
+        public void chang(DeviceModel device, DataGridView gv, object[] logrow, object[] filerow)
         {
             if (gv.Columns[0].HeaderText == "NO" && gv.Columns[1].HeaderText == "time" && gv.Columns.Count == 2)
             {
@@ -565,15 +565,15 @@ namespace _1W340
             try
             {
                 device.FileCount += 1;
-                oo[0] = device.FileCount;
+                filerow[0] = device.FileCount;
                 bool isMsg = false;
                 if (Properties.Settings.Default.MaxLogNum == 0)
                 {
                     //一直记录
                     device.Logid += 1;
                     logId = device.Logid;
-                    o[0] = logId;
-                    int row = gv.Rows.Add(o);
+                    logrow[0] = logId;
+                    int row = gv.Rows.Add(logrow);
                     gv.Rows[row].Selected = true;
                     gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                 }
@@ -598,8 +598,8 @@ namespace _1W340
                         gv.Rows.Clear();
                         device.Logid += 1;
                         logId = device.Logid;
-                        o[0] = logId;
-                        int row = gv.Rows.Add(o);
+                        logrow[0] = logId;
+                        int row = gv.Rows.Add(logrow);
                         gv.Rows[row].Selected = true;
                         gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                     }
@@ -609,18 +609,18 @@ namespace _1W340
                     //当设置的大小大于记录标识
                     device.Logid += 1;
                     logId = device.Logid;
-                    o[0] = logId;
-                    int row = gv.Rows.Add(o);
+                    logrow[0] = logId;
+                    int row = gv.Rows.Add(logrow);
                     gv.Rows[row].Selected = true;
                     gv.FirstDisplayedScrollingRowIndex = gv.Rows.Count - 1;
                 }
                 if (Properties.Settings.Default.WriteDataText)
                 {
-                    if (oo == null)
+                    if (filerow == null)
                     {
 
                     }
-                    CSVDemo.WriteTxt(device, oo, gv, this);
+                    CSVDemo.WriteTxt(device, filerow, gv, this);
                 }
             }
             catch (Exception ex)
