@@ -3801,17 +3801,17 @@ namespace _1W340
         /// </summary>
         public void RemoveGvRow(DeviceModel deivce)
         {
-            List<string> key = new List<string>();
+            List<string> keys = new List<string>();
             string[] s;
             foreach (string k in ArryModel.gvrows.Keys)
             {
                 s = k.Split(':');
                 if (s[0] == deivce.Ip)
                 {
-                    key.Add(k);
+                    keys.Add(k);
                 }
             }
-            foreach (string k in key)
+            foreach (string k in keys)
             {
                 gvtest.rowUnitView1.Rows.Remove(ArryModel.gvrows[k]);
                 ArryModel.gvrows.Remove(k);
@@ -3820,18 +3820,18 @@ namespace _1W340
         public void UpdateRealTemp(string ip, string newip)
         {
             Dictionary<string, DataGridViewRow> dicrow = new Dictionary<string, DataGridViewRow>();
-            List<string> key = new List<string>();
+            List<string> keys = new List<string>();
             foreach (string k in ArryModel.gvrows.Keys)
             {
                 if (k.Split(':')[0] == ip)
                 {
-                    key.Add(k);
+                    keys.Add(k);
                     string newkey = k.Replace(ip, newip);
                     ArryModel.gvrows[k].Cells[1].Value = newip;
                     dicrow.Add(newkey, ArryModel.gvrows[k]);
                 }
             }
-            foreach (string k in key)
+            foreach (string k in keys)
             {
                 ArryModel.gvrows.Remove(k);
             }
