@@ -2286,94 +2286,86 @@ namespace TcpTest.ADL
                                 Convert.ToByte("00",16),Convert.ToByte("00",16)
                           };
             int probe = 128 | (type << 4) | index;
-            int index1 = 0;
-            int index2 = 0;
-            int index3 = 0;
-            int index4 = 0;
+            int chizhibyte1 = 0;
+            int chizhibyte2 = 0;
+            int paojinbyte1 = 0;
+            int paojinbyte2 = 0;
             if (type == 0)
             {
                 if (chizhitem > 0)
                 {
-                    index1 = (int)(chizhitem / 0.0625) / 256;
-                    index2 = (int)(chizhitem / 0.0625) % 256;
+                    chizhibyte1 = (int)(chizhitem / 0.0625) / 256;
+                    chizhibyte2 = (int)(chizhitem / 0.0625) % 256;
                 }
                 else
                 {
-                    int value = ((int)(chizhitem / 0.0625) & 65535) / 256;
-                    index1 = value;
-                    int value1 = ((int)(chizhitem / 0.0625) & 65535) % 256;
-                    index2 = value1;
+                    chizhibyte1 = ((int)(chizhitem / 0.0625) & 65535) / 256;
+                    chizhibyte2 = ((int)(chizhitem / 0.0625) & 65535) % 256;
                 }
                 if (paojintem > 0)
                 {
-                    index3 = (int)(paojintem / 0.0625) % 256;
-                    index4 = (int)(paojintem / 0.0625) / 256;
+                    paojinbyte1 = (int)(paojintem / 0.0625) % 256;
+                    paojinbyte2 = (int)(paojintem / 0.0625) / 256;
                 }
                 else
                 {
-                    int value = ((int)(paojintem / 0.0625) & 65535) % 256;
-                    int value1 = ((int)(paojintem / 0.0625) & 65535) / 256;
-                    index3 = value;
-                    index4 = value1;
+                    paojinbyte1 = ((int)(paojintem / 0.0625) & 65535) % 256;
+                    paojinbyte2 = ((int)(paojintem / 0.0625) & 65535) / 256;
                 }
             }
             else if (type == 2)
             {
                 if (chizhitem > 0)
                 {
-                    index1 = (int)chizhitem;
-                    index2 = ((int)(chizhitem / 0.0625) & 15) << 4;
+                    chizhibyte1 = (int)chizhitem;
+                    chizhibyte2 = ((int)(chizhitem / 0.0625) & 15) << 4;
                 }
                 else
                 {
-                    int value = ((int)Math.Floor(chizhitem / 0.0625) >> 4) & 255;
-                    int value1 = ((int)Math.Floor(chizhitem / 0.0625) & 15) << 4;
-                    index1 = value;
-                    index2 = value1;
+                    chizhibyte1 = ((int)Math.Floor(chizhitem / 0.0625) >> 4) & 255;
+                    chizhibyte2 = ((int)Math.Floor(chizhitem / 0.0625) & 15) << 4;
                 }
                 if (paojintem > 0)
                 {
-                    index3 = (int)paojintem;
-                    index4 = ((int)(paojintem / 0.0625) & 15) << 4;
+                    paojinbyte1 = (int)paojintem;
+                    paojinbyte2 = ((int)(paojintem / 0.0625) & 15) << 4;
                 }
                 else
                 {
-                    int value = ((int)Math.Floor(paojintem / 0.0625) >> 4) & 255;
-                    int value1 = ((int)Math.Floor(paojintem / 0.0625) & 15) << 4;
-                    index3 = value;
-                    index4 = value1;
+                    paojinbyte1 = ((int)Math.Floor(paojintem / 0.0625) >> 4) & 255;
+                    paojinbyte2 = ((int)Math.Floor(paojintem / 0.0625) & 15) << 4;
                 }
             }
             else if (type == 3)//1W362-ST温湿度探头SHT10
             {
                 int chizhitems = Convert.ToInt32((chizhitem + 40) * 100);
                 int paojintems = Convert.ToInt32((paojintem + 40) * 100);
-                index2 = (chizhitems >> 8) & 255;
-                index1 = chizhitems & 255;
-                index3 = (paojintems >> 8) & 255;
-                index4 = paojintems & 255;
+                chizhibyte2 = (chizhitems >> 8) & 255;
+                chizhibyte1 = chizhitems & 255;
+                paojinbyte1 = (paojintems >> 8) & 255;
+                paojinbyte2 = paojintems & 255;
             }
             else
             {
-                index1 = 0;
-                index2 = 0;
-                index3 = 0;
-                index4 = 0;
+                chizhibyte1 = 0;
+                chizhibyte2 = 0;
+                paojinbyte1 = 0;
+                paojinbyte2 = 0;
             }
             bytes[5] = Convert.ToByte(probe);
             if (type == 3)
             {
-                bytes[7] = Convert.ToByte(index1);
-                bytes[6] = Convert.ToByte(index2);
-                bytes[8] = Convert.ToByte(index3);
-                bytes[9] = Convert.ToByte(index4);
+                bytes[7] = Convert.ToByte(chizhibyte1);
+                bytes[6] = Convert.ToByte(chizhibyte2);
+                bytes[8] = Convert.ToByte(paojinbyte1);
+                bytes[9] = Convert.ToByte(paojinbyte2);
             }
             else
             {
-                bytes[7] = Convert.ToByte(index2);
-                bytes[6] = Convert.ToByte(index1);
-                bytes[8] = Convert.ToByte(index4);
-                bytes[9] = Convert.ToByte(index3);
+                bytes[7] = Convert.ToByte(chizhibyte2);
+                bytes[6] = Convert.ToByte(chizhibyte1);
+                bytes[8] = Convert.ToByte(paojinbyte2);
+                bytes[9] = Convert.ToByte(paojinbyte1);
             }
 
             byte[] ack = {
