@@ -1850,36 +1850,36 @@ namespace TcpTest.ADL
                 }
                 if (value[3] > 0)
                 {
-                    int yy = 0;
-                    for (int index1 = 4; index1 < length - 1; index1++)
+                    int fmindex = 0;
+                    for (int pos = 4; pos < length - 1; pos++)
                     {
                         try
                         {
                             //切分数据
-                            string str = value[index1].ToString();
-                            string indxx = str.Substring(str.Length - 1, 1);
-                            string hanz = "";
-                            hanz = str.Substring(0, str.Length - 1);
+                            string str = value[pos].ToString();
+                            string lastdigit = str.Substring(str.Length - 1, 1);
+                            string digits = "";
+                            digits = str.Substring(0, str.Length - 1);
                             int count = 0;
-                            if (hanz.Length >= 1)
+                            if (digits.Length >= 1)
                             {
-                                if (indxx == "0" || indxx == "1")
+                                if (lastdigit == "0" || lastdigit == "1")
                                 {
-                                    count = hanz.Length - 1;
+                                    count = digits.Length - 1;
                                 }
-                                else if (indxx == "2" || indxx == "3")
+                                else if (lastdigit == "2" || lastdigit == "3")
                                 {
-                                    count = hanz.Length;
+                                    count = digits.Length;
                                 }
-                                else if (indxx == "4" || indxx == "5")
+                                else if (lastdigit == "4" || lastdigit == "5")
                                 {
                                     count = 0;
                                 }
                             }
-                            int indxx1 = 0;
+                            int digitsvalue = 0;
                             try
                             {
-                                indxx1 = Convert.ToInt32(hanz);
+                                digitsvalue = Convert.ToInt32(digits);
                             }
                             catch (Exception)
                             {
@@ -1893,55 +1893,55 @@ namespace TcpTest.ADL
                                 }
                                 if (count == 0)
                                 {
-                                    if (value[index1] == 0)
+                                    if (value[pos] == 0)
                                     {
-                                        FMlist1[yy].Temxiaoyan = 0;
+                                        FMlist1[fmindex].Temxiaoyan = 0;
                                     }
-                                    else if (hanz == "")
+                                    else if (digits == "")
                                     {
-                                        FMlist1[yy].Temxiaoyan = 0;
+                                        FMlist1[fmindex].Temxiaoyan = 0;
                                     }
                                     else
                                     {
-                                        if (indxx == "4")
-                                            FMlist1[yy].Temxiaoyan = indxx1;
-                                        else if (indxx == "5")
-                                            FMlist1[yy].Temxiaoyan = -indxx1;
+                                        if (lastdigit == "4")
+                                            FMlist1[fmindex].Temxiaoyan = digitsvalue;
+                                        else if (lastdigit == "5")
+                                            FMlist1[fmindex].Temxiaoyan = -digitsvalue;
                                         else
                                         {
-                                            FMlist1[yy].Temxiaoyan = 0;
+                                            FMlist1[fmindex].Temxiaoyan = 0;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    if (value[index1] == 0)
+                                    if (value[pos] == 0)
                                     {
-                                        FMlist1[yy].Temxiaoyan = 0;
+                                        FMlist1[fmindex].Temxiaoyan = 0;
                                     }
-                                    else if (hanz == "")
+                                    else if (digits == "")
                                     {
-                                        FMlist1[yy].Temxiaoyan = 0;
+                                        FMlist1[fmindex].Temxiaoyan = 0;
                                     }
                                     else
                                     {
-                                        if (indxx == "0" || indxx == "2")
-                                            FMlist1[yy].Temxiaoyan = indxx1 / Math.Pow(10.0, count);
-                                        else if (indxx == "1" || indxx == "3")
-                                            FMlist1[yy].Temxiaoyan = -(indxx1 / Math.Pow(10.0, count));
+                                        if (lastdigit == "0" || lastdigit == "2")
+                                            FMlist1[fmindex].Temxiaoyan = digitsvalue / Math.Pow(10.0, count);
+                                        else if (lastdigit == "1" || lastdigit == "3")
+                                            FMlist1[fmindex].Temxiaoyan = -(digitsvalue / Math.Pow(10.0, count));
                                         else
                                         {
-                                            FMlist1[yy].Temxiaoyan = 0;
+                                            FMlist1[fmindex].Temxiaoyan = 0;
                                         }
                                     }
                                 }
-                                allmodellist.Add(FMlist1[yy]);
+                                allmodellist.Add(FMlist1[fmindex]);
 
                                 for (int indexss = 0; indexss < devicemodel.Tantoulist.Count; indexss++)
                                 {
-                                    if (devicemodel.Tantoulist[indexss].TantouId == FMlist1[yy].TantouId)
+                                    if (devicemodel.Tantoulist[indexss].TantouId == FMlist1[fmindex].TantouId)
                                     {
-                                        devicemodel.Tantoulist[indexss].Temxiaoyan = FMlist1[yy].Temxiaoyan;
+                                        devicemodel.Tantoulist[indexss].Temxiaoyan = FMlist1[fmindex].Temxiaoyan;
                                     }
                                 }
                             }
@@ -1953,58 +1953,58 @@ namespace TcpTest.ADL
                                 }
                                 if (count == 0)
                                 {
-                                    if (value[index1] == 0)
+                                    if (value[pos] == 0)
                                     {
-                                        FMlist2[yy].Temxiaoyan = 0;
+                                        FMlist2[fmindex].Temxiaoyan = 0;
                                     }
-                                    else if (hanz == "")
+                                    else if (digits == "")
                                     {
-                                        FMlist2[yy].Temxiaoyan = 0;
+                                        FMlist2[fmindex].Temxiaoyan = 0;
                                     }
                                     else
                                     {
-                                        if (indxx == "4")
-                                            FMlist2[yy].Temxiaoyan = indxx1;
-                                        else if (indxx == "5")
-                                            FMlist2[yy].Temxiaoyan = -indxx1;
+                                        if (lastdigit == "4")
+                                            FMlist2[fmindex].Temxiaoyan = digitsvalue;
+                                        else if (lastdigit == "5")
+                                            FMlist2[fmindex].Temxiaoyan = -digitsvalue;
                                         else
                                         {
-                                            FMlist2[yy].Temxiaoyan = 0;
+                                            FMlist2[fmindex].Temxiaoyan = 0;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    if (value[index1] == 0)
+                                    if (value[pos] == 0)
                                     {
-                                        FMlist2[yy].Temxiaoyan = 0;
+                                        FMlist2[fmindex].Temxiaoyan = 0;
                                     }
-                                    else if (hanz == "")
+                                    else if (digits == "")
                                     {
-                                        FMlist2[yy].Temxiaoyan = 0;
+                                        FMlist2[fmindex].Temxiaoyan = 0;
                                     }
                                     else
                                     {
-                                        if (indxx == "0" || indxx == "2")
-                                            FMlist2[yy].Temxiaoyan = indxx1 / Math.Pow(10.0, count);
-                                        else if (indxx == "1" || indxx == "3")
-                                            FMlist2[yy].Temxiaoyan = -(indxx1 / Math.Pow(10.0, count));
+                                        if (lastdigit == "0" || lastdigit == "2")
+                                            FMlist2[fmindex].Temxiaoyan = digitsvalue / Math.Pow(10.0, count);
+                                        else if (lastdigit == "1" || lastdigit == "3")
+                                            FMlist2[fmindex].Temxiaoyan = -(digitsvalue / Math.Pow(10.0, count));
                                         else
                                         {
-                                            FMlist2[yy].Temxiaoyan = 0;
+                                            FMlist2[fmindex].Temxiaoyan = 0;
                                         }
                                     }
                                 }
                                 for (int indexss = 0; indexss < devicemodel.Tantoulist.Count; indexss++)
                                 {
-                                    if (devicemodel.Tantoulist[indexss].TantouId == FMlist2[yy].TantouId)
+                                    if (devicemodel.Tantoulist[indexss].TantouId == FMlist2[fmindex].TantouId)
                                     {
-                                        devicemodel.Tantoulist[indexss].Temxiaoyan = FMlist2[yy].Temxiaoyan;
+                                        devicemodel.Tantoulist[indexss].Temxiaoyan = FMlist2[fmindex].Temxiaoyan;
                                     }
                                 }
-                                allmodellist.Add(FMlist2[yy]);
+                                allmodellist.Add(FMlist2[fmindex]);
                             }
-                            yy++;
+                            fmindex++;
                         }
                         catch (Exception ex)
                         {
