@@ -295,22 +295,22 @@ namespace TcpTest.ADL
         /// <param name="devicemodel"></param>
         public static void GetTantou(TcpTest.Model.DeviceModel devicemodel)
         {
-            byte[] command1 ={
+            byte[] ds18b20command ={
                                 Convert.ToByte("bb",16),Convert.ToByte("84",16),
                                 Convert.ToByte("00",16)
                            };
-            byte[] command2 ={
+            byte[] adcommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("84",16),
                                 Convert.ToByte("01",16)
                            };
-            byte[] command3 ={
+            byte[] piocommand ={
                                 Convert.ToByte("bb",16),Convert.ToByte("84",16),
                                 Convert.ToByte("02",16)
                            };
             ArrayList arraylist = new ArrayList();
-            arraylist.Add(command1);
-            arraylist.Add(command2);
-            arraylist.Add(command3);
+            arraylist.Add(ds18b20command);
+            arraylist.Add(adcommand);
+            arraylist.Add(piocommand);
             List<TcpTest.Model.TantouModel> tantoulist = new List<TcpTest.Model.TantouModel>();
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
             clienttest.ReceiveTimeout = 5000;
@@ -415,7 +415,7 @@ namespace TcpTest.ADL
         /// <param name="device"></param>
         public static void GetFM75RID(Socket clienttest, List<TcpTest.Model.TantouModel> tantoulist, TcpTest.Model.DeviceModel device)
         {
-            byte[] command1 = {
+            byte[] fm75command = {
                                 Convert.ToByte("bb",16),Convert.ToByte("84",16),
                                 Convert.ToByte("03",16)
                            };
@@ -430,7 +430,7 @@ namespace TcpTest.ADL
                 if (device.Type == "E")
                     clienttest.Send(max6675command, max6675command.Length, SocketFlags.None);
                 else
-                    clienttest.Send(command1, command1.Length, SocketFlags.None);
+                    clienttest.Send(fm75command, fm75command.Length, SocketFlags.None);
                 Thread.Sleep(100);
                 length = clienttest.Receive(result);
                 byte[] value = new byte[length];
@@ -1804,11 +1804,11 @@ namespace TcpTest.ADL
         /// <param name="devicemodel"></param>
         public static void GetFMxiaozhun(Socket clienttest, TcpTest.Model.DeviceModel devicemodel)
         {
-            byte[] command0 = {
+            byte[] fm75command = {
                                     Convert.ToByte("bb",16),Convert.ToByte("82",16),
                                     Convert.ToByte("05",16),Convert.ToByte("00"),Convert.ToByte("00",16)
                                 };
-            byte[] command3max6675 = {
+            byte[] max6675command = {
                                 Convert.ToByte("bb",16),Convert.ToByte("82",16),
                                 Convert.ToByte("07",16)
                             };
@@ -1829,13 +1829,13 @@ namespace TcpTest.ADL
                 int length = 0;
                 byte[] result = new byte[clienttest.ReceiveBufferSize];
                 byte[] value = null;
-                command0[4] = Convert.ToByte(i);
+                fm75command[4] = Convert.ToByte(i);
                 try
                 {
                     if (devicemodel.Type == "E")
-                        clienttest.Send(command3max6675, command3max6675.Length, SocketFlags.None);
+                        clienttest.Send(max6675command, max6675command.Length, SocketFlags.None);
                     else
-                        clienttest.Send(command0, command0.Length, SocketFlags.None);
+                        clienttest.Send(fm75command, fm75command.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     length = clienttest.Receive(result);
                 }
@@ -2074,18 +2074,18 @@ namespace TcpTest.ADL
         public static void Getxiaozhun(TcpTest.Model.DeviceModel devicemodel)
         {
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
-            byte[] command1 ={
+            byte[] ds18b20command ={
                                     Convert.ToByte("bb",16),Convert.ToByte("82",16),
                                     Convert.ToByte("00",16)
                                 };
-            byte[] command2 ={
+            byte[] adcommand ={
                                     Convert.ToByte("bb",16),Convert.ToByte("82",16),
                                     Convert.ToByte("03",16)
                                 };
             
             ArrayList arraylist = new ArrayList();
-            arraylist.Add(command1);
-            arraylist.Add(command2);
+            arraylist.Add(ds18b20command);
+            arraylist.Add(adcommand);
             byte[] value = null;
             clienttest.ReceiveTimeout = 5000;
             if (clienttest.Connected == true)
