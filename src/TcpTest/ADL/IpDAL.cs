@@ -1720,8 +1720,8 @@ namespace TcpTest.ADL
                                 }
                                 else
                                 {
-                                    int pos = 256 - value[i];
-                                    model.Temxiaoyan = -1 * (pos * 0.0625);
+                                    int magnitude = 256 - value[i];
+                                    model.Temxiaoyan = -1 * (magnitude * 0.0625);
                                 }
                                 if (value[i + 1] <= 127)
                                 {
@@ -1729,8 +1729,8 @@ namespace TcpTest.ADL
                                 }
                                 else
                                 {
-                                    int pos = 256 - value[i + 1];
-                                    model.HumCalib = -1 * (pos * 0.0625);
+                                    int magnitude = 256 - value[i + 1];
+                                    model.HumCalib = -1 * (magnitude * 0.0625);
                                 }
 
                                 index++;
