@@ -1100,12 +1100,12 @@ namespace TcpTest.ADL
                                 Convert.ToByte("bb",16),Convert.ToByte("83",16),Convert.ToByte("02",16),
                                 Convert.ToByte("01",16),Convert.ToByte(state)
                            };
-            bool bools = false;
+            bool success = false;
             clienttest.ReceiveTimeout = 5000;
             if (clienttest.Connected == true)
             {
                 byte[] recieveover = new byte[clienttest.ReceiveBufferSize];
-                byte[] compare ={
+                byte[] ack ={
                                 Convert.ToByte("83",16),
                                 Convert.ToByte("55",16),Convert.ToByte("55",16),Convert.ToByte("55",16)
                            };
@@ -1135,29 +1135,29 @@ namespace TcpTest.ADL
                         revalue[i] = recieveover[i];
                     }
                 }
-                bool bl = false;
+                bool mismatch = false;
                 if (revalue.Length == 4)
                 {
                     for (int i = 0; i < revalue.Length; i++)
                     {
-                        if (compare[i] != revalue[i])
+                        if (ack[i] != revalue[i])
                         {
-                            bl = true;
+                            mismatch = true;
                         }
                     }
                 }
-                if (!bl)
+                if (!mismatch)
                 {
                     if (revalue.Length == 4)
                     {
-                        bools = true;
+                        success = true;
 
                         devicemodel.InRelayStatus = state;
                     }
                 }
 
             }
-            return bools;
+            return success;
         }
         /// <summary>
         /// 修改传感器网关
