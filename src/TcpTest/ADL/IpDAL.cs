@@ -1015,21 +1015,18 @@ namespace TcpTest.ADL
                     string val1 = str[0];
                     if (val1.Contains("MAC"))
                     {
-                        string mac = val1;
-                        string[] mac1 = mac.Split(':');
+                        string[] mac1 = val1.Split(':');
                         devicemodel.MAC = mac1[1].Trim();
                     }
                     string val = str[3]; string val2 = str[4];
                     if (val.Contains("host ipaddress:"))
                     {
-                        string ip = val;
-                        string[] ip1 = ip.Split(':');
+                        string[] ip1 = val.Split(':');
                         devicemodel.HostAddress = ip1[1].Trim();
                     }
                     if (val2.Contains("host ipaddress:"))
                     {
-                        string ip = val2;
-                        string[] ip1 = ip.Split(':');
+                        string[] ip1 = val2.Split(':');
                         devicemodel.HostAddress = ip1[1].Trim();
                     }
                     string[] content = str[2].Split(':');
@@ -1222,8 +1219,7 @@ namespace TcpTest.ADL
                 {
                     device.Wangguan = newgateway;
 
-                    string newmsg = device.EditionInfo;
-                    string[] lines = newmsg.Split('\n');
+                    string[] lines = device.EditionInfo.Split('\n');
                     string gatewayline = lines[2];
                     string[] parts = gatewayline.Split(':');
                     string label = parts[0];
