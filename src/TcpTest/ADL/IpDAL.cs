@@ -1592,7 +1592,7 @@ namespace TcpTest.ADL
         /// <returns></returns>
         public static bool SetFMxiaozhun(TcpTest.Model.DeviceModel devicemodel, int num, int tempindex, int tempcalib)
         {
-            bool b = true;
+            bool state = true;
             Socket clienttest = DBHerpal.sockets[devicemodel.Ip];
             byte[] fm75command ={
                                         Convert.ToByte("bb",16),Convert.ToByte("81",16),
@@ -1623,25 +1623,25 @@ namespace TcpTest.ADL
                         {
                             if (revalue[i] != ack[i])
                             {
-                                b = false;
+                                state = false;
                             }
                         }
                     }
                     else
                     {
-                        b = false;
+                        state = false;
                     }
                 }
                 else
                 {
-                    b = false;
+                    state = false;
                 }
             }
             else
             {
-                b = false;
+                state = false;
             }
-            return b;
+            return state;
         }
         /// <summary>
         /// 根据tantou，id，或IP得到TANTOU对象
@@ -1750,7 +1750,7 @@ namespace TcpTest.ADL
         /// <returns></returns>
         public static bool SetSH10Calib(TcpTest.Model.DeviceModel device, int num, int probeindex, double tempcalib, double humcalib)
         {
-            bool b = true;
+            bool state = true;
             byte[] command ={
                                     Convert.ToByte("bb",16),Convert.ToByte("81",16),
                                     Convert.ToByte("06",16),Convert.ToByte(num),Convert.ToByte(probeindex),
@@ -1773,25 +1773,25 @@ namespace TcpTest.ADL
                         {
                             if (revalue[i] != ack[i])
                             {
-                                b = false;
+                                state = false;
                             }
                         }
                     }
                     else
                     {
-                        b = false;
+                        state = false;
                     }
                 }
                 else
                 {
-                    b = false;
+                    state = false;
                 }
             }
             else
             {
-                b = false;
+                state = false;
             }
-            return b;
+            return state;
         }
         /// <summary>
         /// 获取逢减探头校准值
