@@ -2517,14 +2517,13 @@ namespace TcpTest.ADL
         {
             try
             {
-                string dstIP = clientIP;
                 string strResult = "";
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
                 psi.FileName = "nbtstat.exe";
                 psi.RedirectStandardOutput = true;
                 psi.RedirectStandardError = true;
-                psi.Arguments = "-A " + dstIP;
+                psi.Arguments = "-A " + clientIP;
                 psi.UseShellExecute = false;
 
                 p = System.Diagnostics.Process.Start(psi);
