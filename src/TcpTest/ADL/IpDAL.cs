@@ -524,6 +524,8 @@ namespace TcpTest.ADL
         {
             conncount++;
             int count = 0;
+            //一次只让一个调用方(轮询,报警检查)使用设备套接字
+            lock (clienttest)
             foreach (object o1 in arraylist)
             {
                 byte[] o = (byte[])o1;
@@ -556,6 +558,8 @@ namespace TcpTest.ADL
                         count++;
                         continue;
                     }
+                    //丢掉被中断的轮询留下的回复
+                    while (clienttest.Available > 0) clienttest.Receive(result);
                     clienttest.Send(o, o.Length, SocketFlags.None);
                     Thread.Sleep(100);
                     int length = clienttest.Receive(result);
