@@ -167,12 +167,28 @@ namespace Tests
             using (SmtpReceiver smtp = new SmtpReceiver())
             {
                 AllProbes("25", "", "");
-                Read("127.0.0.35,B,00-1E-C0-00-00-35,DS18B20=20,DS18B20=31.5");
+                DeviceModel d = Read("127.0.0.35,B,00-1E-C0-00-00-35,DS18B20=20,DS18B20=31.5");
                 Settings.Default.Email_enableFlag = true;
                 Settings.Default.Email_AlarmFlag = true;
                 Main();
+                //报警检查重读设备时轮询也在读它: 两边都不等到接收超时
+                bool polling = true;
+                int slow = 0;
+                Thread poll = new Thread(delegate()
+                {
+                    string err = "";
+                    for (DateTime t = DateTime.Now; polling; t = DateTime.Now)
+                    {
+                        IpDAL.GetTem(d, ref err);
+                        if ((DateTime.Now - t).TotalSeconds > 2 || err != "") slow++;
+                    }
+                });
+                poll.Start();
                 Email e = MailForm("ops@example.com");
                 WaitSent(e, "1/1");
+                polling = false;
+                poll.Join();
+                Assert.Equal(0, slow);
                 Assert.Contains("Device:127.0.0.35", smtp.Text);
                 Assert.Contains("Name:B1,\tTemp:31.50C", smtp.Text);
                 Assert.DoesNotContain("Name:B0", smtp.Text);

@@ -215,6 +215,18 @@ namespace Tests
             Assert.Equal(1, box.Relay);
             box.Set(0, 22);
             Assert.True(Pump(() => device.Tantoulist[0].Tem == 22));
+
+            //轮询发出 80 03 后、读回复之前点击打开再取消: 下一次读数仍是设备发的值
+            StringWriter log = new StringWriter();
+            TextWriter console = System.Console.Out;
+            System.Console.SetOut(TextWriter.Synchronized(log));
+            try { Assert.True(Pump(() => log.ToString().Contains("127.0.0.27 BB 80 03"))); }
+            finally { System.Console.SetOut(console); }
+            device.Tantoulist[0].Tem = -100;
+            Assert.Equal("open the relay?", Answer(((RadioButton)form.Controls.Find("open", true)[0]).PerformClick, DialogResult.Cancel));
+            Assert.True(Pump(() => device.Tantoulist[0].Tem != -100));
+            Assert.Equal(22, device.Tantoulist[0].Tem);
+            Assert.Equal(1, box.Relay);
         }
 
         [Fact]

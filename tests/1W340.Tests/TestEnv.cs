@@ -102,8 +102,8 @@ namespace Tests
             return true;
         }
 
-        /// <summary>Runs act, answering each message box it shows with OK; returns the last one's text (null if none).</summary>
-        protected static string Answer(Action act)
+        /// <summary>Runs act, answering each message box it shows with OK (or answer); returns the last one's text (null if none).</summary>
+        protected static string Answer(Action act, DialogResult answer = DialogResult.OK)
         {
             string text = null;
             Timer timer = new Timer();
@@ -114,7 +114,7 @@ namespace Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = answer;
                         return;
                     }
             };
